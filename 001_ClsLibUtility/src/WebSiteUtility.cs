@@ -1,0 +1,593 @@
+namespace ClsLib.Utility
+{
+    using System;
+    using System.Configuration;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Drawing.Imaging;
+    using System.Collections.Specialized;
+    using System.IO;
+    using System.Net;
+    using System.Text;
+    using System.Web;
+    using System.Web.UI;
+
+    public class WebSiteUtility
+    {
+        public enum FileCheckResult
+        {
+            FCR_Pass,
+            FCR_BadExt,
+            FCR_Invalid,
+            FCR_Empty
+        }
+
+        private static string _applicationPath;
+        private static string _mainPath;
+        private static string _mainURL;
+
+        public static bool URL_get(string url, out string responseText)
+        {
+            return URL_get(url, false, out responseText);
+        }
+
+        public static bool URL_get(string url, Encoding encode, out string responseText)
+        {
+            return URL_get(url, encode, null, false, out responseText);
+        }
+
+        public static bool URL_get(string url, bool zipped, out string responseText)
+        {
+            return URL_get(url, Encoding.UTF8, null, zipped, out responseText);
+        }
+
+        public static bool URL_get(string url, Encoding encode, CookieContainer cc, bool zipped, out string responseText)
+        {
+            responseText = string.Empty;
+            try
+            {
+                HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
+                if (cc != null)
+                {
+                    request.CookieContainer = cc;
+                }
+                StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream(), encode);
+                responseText = reader.ReadToEnd();
+                reader.Dispose();
+                return ((zipped && (responseText != string.Empty)) ? false : true);
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public static bool URL_post(string url, string[] pNames, string[] pValues, out string responseText)
+        {
+            return URL_post(url, Encoding.UTF8, null, pNames, pValues, true, string.Empty, out responseText);
+        }
+
+        public static bool URL_post(string url, Encoding encode, CookieContainer cc, string[] pNames, string[] pValues, bool bNeedUrlEncode, string refer, out string responseText)
+        {
+            responseText = string.Empty;
+            if (((pNames != null) && (pValues != null)) && (pNames.Length != pValues.Length))
+            {
+                return false;
+            }
+            string str = string.Empty;
+            if ((pNames != null) && (pValues != null))
+            {
+                for (int i = 0; i < pNames.Length; i++)
+                {
+                    if (str != string.Empty)
+                    {
+                        str = str + "&";
+                    }
+                    string str2 = bNeedUrlEncode ? HttpUtility.UrlEncode(pValues[i], encode) : pValues[i].Replace("+", "%2B");
+                    str = str + pNames[i] + "=" + str2;
+                }
+            }
+            try
+            {
+                HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
+                if (cc != null)
+                {
+                    request.CookieContainer = cc;
+                }
+                if (!string.IsNullOrEmpty(refer))
+                {
+                    request.Referer = refer;
+                }
+                byte[] bytes = encode.GetBytes(str);
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                request.ContentLength = bytes.Length;
+                Stream requestStream = request.GetRequestStream();
+                requestStream.Write(bytes, 0, bytes.Length);
+                requestStream.Close();
+                StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream(), encode);
+                responseText = reader.ReadToEnd();
+                reader.Dispose();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public static FileCheckResult CheckUploadFile(HttpPostedFile file)
+        {
+            if ((file.ContentLength == 0) || (file.FileName == string.Empty))
+            {
+                return FileCheckResult.FCR_Empty;
+            }
+            string fileName = file.FileName;
+            string str2 = fileName.ToLower().Substring(fileName.LastIndexOf(".") + 1);
+            if ("|jpg|jpeg|gif|bmp|png|cur|swf|mp3|wma|txt|doc|zip|rar|".IndexOf("|" + str2 + "|") < 0)
+            {
+                return FileCheckResult.FCR_BadExt;
+            }
+            byte[] buffer = new byte[file.ContentLength];
+            file.InputStream.Read(buffer, 0, file.ContentLength);
+            if ((buffer[0] == 0x4d) && (buffer[1] == 90))
+            {
+                return FileCheckResult.FCR_Invalid;
+            }
+            string[] strArray = new string[] { "vbscript", "jscript", "<script", "<?php", "eval(", "createobject", "getobject" };
+            string str3 = Encoding.Default.GetString(buffer).ToLower();
+            foreach (string str4 in strArray)
+            {
+                if (str3.IndexOf(str4) >= 0)
+                {
+                    return FileCheckResult.FCR_Invalid;
+                }
+            }
+            return FileCheckResult.FCR_Pass;
+        }
+
+        public static bool CreateThumbnail(string path, string src, string dest, int w, int h, int ms)
+        {
+            if (!File.Exists(path + src))
+            {
+                return false;
+            }
+            Image image = Image.FromFile(path + src);
+            ImageFormat rawFormat = image.RawFormat;
+            Size newSize = getNewSize(image.Width, image.Height, w, h, ms);
+            Bitmap image2 = new Bitmap(newSize.Width, newSize.Height);
+            try
+            {
+                Graphics graphics = Graphics.FromImage(image2);
+                graphics.CompositingQuality = CompositingQuality.HighQuality;
+                graphics.SmoothingMode = SmoothingMode.HighQuality;
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                graphics.DrawImage(image, new Rectangle(0, 0, newSize.Width, newSize.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+                graphics.Dispose();
+                EncoderParameters encoderParams = new EncoderParameters();
+                long[] numArray1 = new long[] { 80L };
+                EncoderParameter parameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, numArray1);
+                encoderParams.Param[0] = parameter;
+                ImageCodecInfo codec = null;
+                ImageCodecInfo[] imageEncoders = ImageCodecInfo.GetImageEncoders();
+                for (int i = 0; i < imageEncoders.Length; i++)
+                {
+                    if (imageEncoders[i].FormatDescription.Equals("JPEG"))
+                    {
+                        codec = imageEncoders[i];
+                        break;
+                    }
+                }
+                string[] strArray = SystemUtility.SplitString(dest, "/");
+                string dir = string.Empty;
+                for (int j = 0; j < (strArray.Length - 1); j++)
+                {
+                    dir = dir + strArray[j] + "/";
+                    if (!Directory.Exists(path + dir))
+                    {
+                        Directory.CreateDirectory(path + dir);
+                    }
+                }
+                if (codec != null)
+                {
+                    image2.Save(path + dest, codec, encoderParams);
+                }
+                else
+                {
+                    image2.Save(path + dest, rawFormat);
+                }
+            }
+            catch
+            {
+                return false;
+            }
+            image.Dispose();
+            image2.Dispose();
+            return true;
+        }
+
+        public static string EncodeDirectory(string dir)
+        {
+            return CipherUtility.Base64EncodeString(dir).Replace("/", "-");
+        }
+
+        public static string EncodeFileName(string fname)
+        {
+            bool flag = false;
+            for (int i = 0; i < fname.Length; i++)
+            {
+                if (fname[i] > '\x00ff')
+                {
+                    flag = true;
+                    break;
+                }
+            }
+            if (!flag)
+            {
+                return fname;
+            }
+            return CipherUtility.Base64EncodeString(fname).Replace("/", "-");
+        }
+
+        public static string FormatQueryString(NameValueCollection nvc)
+        {
+            string str = string.Empty;
+            for (int i = 0; i < nvc.Count; i++)
+            {
+                if (i > 0)
+                {
+                    str = str + "&";
+                }
+                str = str + string.Format("{0}={1}", nvc.GetKey(i), HttpUtility.UrlEncode(nvc[i]));
+            }
+            return str;
+        }
+
+        public static string getCookie(string key)
+        {
+            if (HttpContext.Current.Request.Cookies[key] == null)
+            {
+                return string.Empty;
+            }
+            return HttpContext.Current.Request.Cookies[key].Value;
+        }
+
+        public static object getCache(string sName)
+        {
+            if (HttpRuntime.Cache[sName] == null)
+            {
+                return null;
+            }
+            object[] objArray = (object[])HttpRuntime.Cache[sName];
+            if ((objArray.Length < 3) || (((DateTime)objArray[2]) <= DateTime.Now))
+            {
+                return null;
+            }
+            return objArray[0];
+        }
+
+        public static void delCache(string sName)
+        {
+            HttpRuntime.Cache.Remove(sName);
+        }
+
+        private static Size getNewSize(int w, int h, int nw, int nh, int ms)
+        {
+            if (ms > 0)
+            {
+                return ((w <= h) ? new Size((int)Math.Round((double)((ms * w) / ((double)h))), ms) : new Size(ms, (int)Math.Round((double)((ms * h) / ((double)w)))));
+            }
+            if (nw == 0)
+            {
+                return new Size((w * nh) / h, nh);
+            }
+            if (nh == 0)
+            {
+                return new Size(nw, (h * nw) / w);
+            }
+            return new Size(nw, nh);
+        }
+
+        public static string getRequestFormValue(HttpRequest req, string field, string def)
+        {
+            if (string.IsNullOrEmpty(req.Form[field]))
+            {
+                return def;
+            }
+            return SystemUtility.checkString(req.Form[field]);
+        }
+
+        public static string getRequestFormValue(HttpRequest req, string field)
+        {
+            return getRequestFormValue(req, field, string.Empty);
+        }
+
+        public static string getRequestFormValue(string field)
+        {
+            return getRequestFormValue(HttpContext.Current.Request, field, string.Empty);
+        }
+
+        public static int getRequestFormValue(HttpRequest req, string field, int def)
+        {
+            if (string.IsNullOrEmpty(req.Form[field]))
+            {
+                return def;
+            }
+            return SystemUtility.StrToInt(req.Form[field], def);
+        }
+
+        public static int getRequestFormValue(string field, int def)
+        {
+            return getRequestFormValue(HttpContext.Current.Request, field, def);
+        }
+
+        public static double getRequestFormValue(HttpRequest req, string field, double def)
+        {
+            if (string.IsNullOrEmpty(req.Form[field]))
+            {
+                return def;
+            }
+            return SystemUtility.StrToDouble(req.Form[field], def);
+        }
+
+        public static double getRequestFormValue(string field, double def)
+        {
+            return getRequestFormValue(HttpContext.Current.Request, field, def);
+        }
+
+        public static DateTime getRequestFormValue(HttpRequest req, string field, DateTime def)
+        {
+            if (string.IsNullOrEmpty(req.Form[field]))
+            {
+                return def;
+            }
+            return SystemUtility.StrToDateTime(req.Form[field], def);
+        }
+
+        public static DateTime getRequestFormValue(string field, DateTime def)
+        {
+            return getRequestFormValue(HttpContext.Current.Request, field, def);
+        }
+
+        public static string getRequestValue(HttpRequest req, string field, string def)
+        {
+            if (string.IsNullOrEmpty(req[field]))
+            {
+                return def;
+            }
+            return SystemUtility.checkString(req[field]);
+        }
+
+        public static string getRequestValue(HttpRequest req, string field)
+        {
+            return getRequestValue(req, field, string.Empty);
+        }
+
+        public static string getRequestValue(string field)
+        {
+            return getRequestValue(HttpContext.Current.Request, field, string.Empty);
+        }
+
+        public static int getRequestValue(HttpRequest req, string field, int def)
+        {
+            if (string.IsNullOrEmpty(req[field]))
+            {
+                return def;
+            }
+            return SystemUtility.StrToInt(req[field], def);
+        }
+
+        public static int getRequestValue(string field, int def)
+        {
+            return getRequestValue(HttpContext.Current.Request, field, def);
+        }
+
+        public static double getRequestValue(HttpRequest req, string field, double def)
+        {
+            if (string.IsNullOrEmpty(req[field]))
+            {
+                return def;
+            }
+            return SystemUtility.StrToDouble(req[field], def);
+        }
+
+        public static double getRequestValue(string field, double def)
+        {
+            return getRequestValue(HttpContext.Current.Request, field, def);
+        }
+
+        public static DateTime getRequestValue(HttpRequest req, string field, DateTime def)
+        {
+            if (string.IsNullOrEmpty(req[field]))
+            {
+                return def;
+            }
+            return SystemUtility.StrToDateTime(req[field], def);
+        }
+
+        public static DateTime getRequestValue(string field, DateTime def)
+        {
+            return getRequestValue(HttpContext.Current.Request, field, def);
+        }
+
+        public static string GetScriptUrlPort()
+        {
+            return GetScriptUrlPort(HttpContext.Current.Request);
+        }
+
+        public static string GetScriptUrlPort(HttpRequest req)
+        {
+            string serverVariables = req.ServerVariables["PATH_INFO"];
+            string str2 = serverVariables.Split(new char[] { '/' })[serverVariables.Split(new char[] { '/' }).Length - 1].ToLower();
+            if (req.ServerVariables["SERVER_PORT"] == "80")
+            {
+                return ("http://" + req.ServerVariables["SERVER_NAME"] + req.ServerVariables["SCRIPT_NAME"].ToLower().Replace(str2, string.Empty));
+            }
+            return string.Concat(new object[] { "http://", req.ServerVariables["SERVER_NAME"], ":", req.ServerVariables["SERVER_PORT"], req.ServerVariables["SCRIPT_NAME"].ToLower().Replace(str2, string.Empty) });
+        }
+
+        public static string GetScriptUrlPort(string url)
+        {
+            return GetScriptUrlPort(HttpContext.Current.Request, url);
+        }
+
+        public static string GetScriptUrlPort(HttpRequest req, string url)
+        {
+            return (GetScriptUrlPort(req) + url);
+        }
+
+        public static string getUserIP()
+        {
+            return getUserIP(HttpContext.Current.Request);
+        }
+
+        public static string getUserIP(HttpRequest req)
+        {
+            string str = req.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            if (string.IsNullOrEmpty(str))
+            {
+                str = req.ServerVariables["REMOTE_ADDR"];
+            }
+            if (string.IsNullOrEmpty(str))
+            {
+                str = "未知的IP地址";
+            }
+            return str;
+        }
+
+        public static string MapPath(string path)
+        {
+            return (sMainPath + path);
+        }
+
+        public static void Redirect(string redir)
+        {
+            if (string.IsNullOrEmpty(redir))
+            {
+                HttpContext.Current.Response.Write(string.Format("<script>history.go(-1);</script>", redir));
+            }
+            else
+            {
+                HttpContext.Current.Response.Write(string.Format("<script>location.href='{0}';</script>", HttpUtility.JavaScriptStringEncode(redir)));
+            }
+        }
+
+        public static void setCache(string sName, object v, string sDesc)
+        {
+            setCache(sName, v, sDesc, 20);
+        }
+
+        public static void setCache(string sName, object v, string sDesc, int expire)
+        {
+            object[] objArray1 = new object[] { v, sDesc, DateTime.Now.AddMinutes((double)expire) };
+            HttpRuntime.Cache[sName] = objArray1;
+        }
+
+        public static void setCookie(string key, string v, int expire)
+        {
+            if (!string.IsNullOrEmpty(v))
+            {
+                HttpContext.Current.Response.Cookies[key].Expires = DateTime.Now.AddDays((double)expire);
+                HttpContext.Current.Response.Cookies[key].Value = v;
+            }
+            else
+            {
+                HttpContext.Current.Response.Cookies.Remove(key);
+            }
+        }
+
+        public static void setCookie(string key, string v)
+        {
+            if (!string.IsNullOrEmpty(v))
+            {
+                HttpContext.Current.Response.Cookies[key].Value = v;
+            }
+            else
+            {
+                HttpContext.Current.Response.Cookies.Remove(key);
+            }
+        }
+
+        public static void ShowMessage(string msg, ClientScriptManager csm)
+        {
+            string script = "alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');";
+            string key = "alert";
+            bool addScriptTags = !csm.IsStartupScriptRegistered(key);
+            csm.RegisterStartupScript(key.GetType(), key, script, addScriptTags);
+        }
+
+        public static void ShowMessage(string msg, string redir)
+        {
+            if (string.IsNullOrEmpty(msg))
+            {
+                Redirect(redir);
+            }
+            else if (string.IsNullOrEmpty(redir))
+            {
+                HttpContext.Current.Response.Write(string.Format("<script>alert('{0}');history.go(-1);</script>", HttpUtility.JavaScriptStringEncode(msg), redir));
+            }
+            else
+            {
+                HttpContext.Current.Response.Write(string.Format("<script>alert('{0}');location.href='{1}';</script>", HttpUtility.JavaScriptStringEncode(msg), HttpUtility.JavaScriptStringEncode(redir)));
+            }
+        }
+
+        public static void WindowClose(ClientScriptManager csm)
+        {
+            HttpContext.Current.Response.Write(string.Format("<script>window.close();</script>", new object[0]));
+            HttpContext.Current.Response.End();
+        }
+
+        public static string sApplicationPath
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_applicationPath))
+                {
+                    _applicationPath = ConfigurationManager.AppSettings["ApplicationPath"];
+                    if (string.IsNullOrEmpty(_applicationPath))
+                    {
+                        _applicationPath = "/";
+                    }
+                    else
+                    {
+                        if (!_applicationPath.StartsWith("/"))
+                        {
+                            _applicationPath = "/" + _applicationPath;
+                        }
+                        if (!_applicationPath.EndsWith("/"))
+                        {
+                            _applicationPath = _applicationPath + "/";
+                        }
+                    }
+                }
+                return _applicationPath;
+            }
+        }
+
+        public static string sMainPath
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_mainPath))
+                {
+                    _mainPath = HttpRuntime.AppDomainAppPath;
+                }
+                return _mainPath;
+            }
+        }
+
+        public static string sMainURL
+        {
+            get
+            {
+                _mainURL = "http://" + HttpContext.Current.Request.ServerVariables["SERVER_NAME"] + sApplicationPath;
+                if (!_mainURL.EndsWith("/"))
+                {
+                    _mainURL = _mainURL + "/";
+                }
+                return _mainURL;
+            }
+        }
+    }
+}
