@@ -61,8 +61,9 @@ namespace MeldeBex
 
                 DirectoryInfo dif = new DirectoryInfo(value);
 
-                // Drive nodes are found by the "(C:)" suffix in their text, as built in GetDrive.
-                string s1 = string.Format("({0})", dif.Root.Name.Substring(0, 2).ToUpper());
+                // Drive nodes are found by the "(C:)" suffix in their text, as built in GetDrive
+                // ("(/)" for a root of one character).
+                string s1 = string.Format("({0})", dif.Root.Name.Substring(0, Math.Min(2, dif.Root.Name.Length)).ToUpper());
                 bool  bFound = false;
                 TreeNode tn = tv.Nodes[0];
                 tn.Expand();
@@ -79,12 +80,12 @@ namespace MeldeBex
                 if (!bFound)
                     return;
 
-                string[] p = value.Split(new char[] { '\\' }, 
+                // The folders below the drive's root, already matched.
+                string[] p = value.Substring(dif.Root.Name.Length).Split(new char[] { '\\', '/' }, 
                     StringSplitOptions.RemoveEmptyEntries);
 
-                // Starts at 1 because p[0] is the drive part, already matched. Each node is
-                // expanded first so its children are loaded before the search.
-                for (int i = 1; i < p.Length; i++)
+                // Each node is expanded first so its children are loaded before the search.
+                for (int i = 0; i < p.Length; i++)
                 {
                     tn.Expand();
                     bFound = false;
@@ -250,7 +251,7 @@ namespace MeldeBex
                     // Every drive text must end in "(X:)": CorrectPath and the CurrentPath setter
                     // parse it back from there.
                     if (nodeTxt != string.Empty)
-                        nodeTxt = string.Format("{0} ({1})", nodeTxt, drive.Name.ToUpper().Substring(0, 2));
+                        nodeTxt = string.Format("{0} ({1})", nodeTxt, drive.Name.ToUpper().Substring(0, Math.Min(2, drive.Name.Length)));
                     else
                         nodeTxt = string.Format("{0} {1}", drive.VolumeLabel, drive.Name);
                     if (imgKey == string.Empty)
@@ -299,10 +300,10 @@ namespace MeldeBex
             {
                 int pos_start = strPath.IndexOf("(") + 1;
                 int pos_end = strPath.IndexOf(")") + 1;
-                // For example, "本地磁盘 (C:)\Photos" becomes "C:" + "\Photos" = "C:\Photos". A bare
-                // drive gives "C:", which resolves to that drive's current directory, not its
-                // root.
-                strPath = strPath.Substring(pos_start, 2) + strPath.Substring(pos_end, strPath.Length - pos_end);
+                // For example, "本地磁盘 (C:)\Photos" becomes "C:" + "\Photos" = "C:\Photos", and
+                // "/ (/)\tmp" becomes "/\tmp". A bare drive gives "C:", which resolves to that
+                // drive's current directory, not its root.
+                strPath = strPath.Substring(pos_start, pos_end - pos_start - 1) + strPath.Substring(pos_end, strPath.Length - pos_end);
             }
 
             return strPath;
@@ -328,7 +329,7 @@ namespace MeldeBex
 
             foreach (string strDir in colDirs)
             {
-                string strSubDirName = strDir.Substring(strDir.LastIndexOf('\\') + 1);
+                string strSubDirName = Path.GetFileName(strDir);
 
                 if (strSubDirName == "RECYCLER" || strSubDirName == "RECYCLED" || strSubDirName == "Recycled")
                 {

@@ -378,10 +378,9 @@ namespace MeldeBex
                 item.p_date = SystemUtility.StrToDateTime(m.Groups[12].Value);
             }
             // The file name is the upload date plus the current time to the millisecond, for
-            // example "20120305" + "141502123" + ".jpg", inside Album.a_path + Category.c_path.
-            // a_path must end with a separator. A photo URL with no "." makes LastIndexOf return
-            // -1 and Substring throw.
-            item.p_filename = string.Format(@"{0}{1}\{2}{3}",
+            // example "20120305" + "141502123" + ".jpg", in the folder Album.a_path\Category.c_path.
+            // A photo URL with no "." makes LastIndexOf return -1 and Substring throw.
+            item.p_filename = string.Format(@"{0}\{1}\{2}{3}",
                 Album.a_path, Category.c_path,
                 item.p_date.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmssfff"),
                 item.p_photo.Substring(item.p_photo.LastIndexOf(".")));

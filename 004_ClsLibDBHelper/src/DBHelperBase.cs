@@ -311,9 +311,9 @@ namespace ClsLib.DBHelper
             {
                 this.PrepareDbConnection(ref dbConn, ref cmd, sql, paramName, paramValue);
                 object v = cmd.ExecuteScalar();
-                // The direct cast needs the scalar to be a boxed int; a bigint, decimal or DBNull
-                // result throws InvalidCastException and is caught, giving -1.
-                retv = (v == null ? -1 : (int) v);
+                // Converted, so that a bigint or decimal count reads as its value; a DBNull result
+                // throws InvalidCastException and is caught, giving -1.
+                retv = (v == null ? -1 : Convert.ToInt32(v));
             }
             catch (SystemException e)
             {
