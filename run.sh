@@ -33,7 +33,7 @@ case "$1" in
     start_db
     start_site
     export http_proxy=http://localhost:$SITE_PORT
-    xvfb-run -a -s "-screen 0 1280x900x24" dotnet test "$top/tests/MeldeBex.Tests/MeldeBex.Tests.csproj" -v q -nologo
+    xvfb-run -a -s "-screen 0 1280x900x24" dotnet test "$top/tests/MeldeBex.Tests/MeldeBex.Tests.csproj" --no-build -nologo
     ;;
   *.exe)
     [ -f "$top/bin/$1" ] || dotnet build "$top/MeldeBex.slnx" -v q -nologo

@@ -841,6 +841,7 @@ namespace MeldeBex
                     ListViewItem lvi = lvPicture.Items.Add(one.p_title);
                     lvi.Tag = one;
                 }
+                ChangeViewToCover(false);
                 BackgroundWorker bw = new BackgroundWorker();
                 bw.DoWork += new DoWorkEventHandler(bwppaint_DoWork);
                 bw.RunWorkerAsync(e.Result);
@@ -849,7 +850,6 @@ namespace MeldeBex
         }
         private void bwppaint_DoWork(object sender, DoWorkEventArgs e)
         {
-            ChangeViewToCover(false);
             int i = 0;
             foreach (mod_photo_item one in (List<mod_photo_item>)e.Argument)
             {
@@ -1267,7 +1267,7 @@ namespace MeldeBex
         {
             Point my_position = new Point(SystemUtility.StrToInt(this.txtToolWatermarkPositionX.Text,0), SystemUtility.StrToInt(this.txtToolWatermarkPositionY.Text, 0));
             SizeF my_imageSize = new SizeF(this.picToolWatermarkPreview.Image.Width, this.picToolWatermarkPreview.Image.Height);
-            System.Drawing.Image my_image = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format24bppRgb);
+            System.Drawing.Image my_image = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format32bppArgb);
             float my_transparentFloat = 1.0f - (float)((float)this.numToolWatermarkUseImageTransparent.Value/(float)100.0);
             using (Graphics my_context = Graphics.FromImage(my_image))
             {

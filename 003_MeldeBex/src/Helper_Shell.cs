@@ -301,9 +301,9 @@ namespace MeldeBex
                 int pos_start = strPath.IndexOf("(") + 1;
                 int pos_end = strPath.IndexOf(")") + 1;
                 // For example, "本地磁盘 (C:)\Photos" becomes "C:" + "\Photos" = "C:\Photos", and
-                // "/ (/)\tmp" becomes "/\tmp". A bare drive gives "C:", which resolves to that
+                // "/ (/)\tmp" becomes "/tmp". A bare drive gives "C:", which resolves to that
                 // drive's current directory, not its root.
-                strPath = strPath.Substring(pos_start, pos_end - pos_start - 1) + strPath.Substring(pos_end, strPath.Length - pos_end);
+                strPath = (strPath.Substring(pos_start, pos_end - pos_start - 1) + strPath.Substring(pos_end, strPath.Length - pos_end)).Replace("/\\", "/");
             }
 
             return strPath;

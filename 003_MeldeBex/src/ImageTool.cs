@@ -572,7 +572,7 @@ namespace MeldeBex
                     for (int j = 0; j < filenames.Length; ++j)
                     {
                         string fname = filenames[j];
-                        string fn = fname.Substring(fname.LastIndexOf("\\") + 1);
+                        string fn = Path.GetFileName(fname);
                         if (mSetting.WorkMode == WorkMode.WM_Rename)
                             HandleOnePic(pathFrom, string.Empty, fn, reidx);
                         else
@@ -607,7 +607,7 @@ namespace MeldeBex
         {
             // Empty segments are dropped, so a trailing backslash does not yield an empty name.
             // The result is the '$' title used in renaming.
-            string[] dirs = path.Split(new char[] {'\\'}, StringSplitOptions.RemoveEmptyEntries);
+            string[] dirs = path.Split(new char[] {'\\', '/'}, StringSplitOptions.RemoveEmptyEntries);
             return dirs[dirs.Length - 1];
         }
 
@@ -677,7 +677,8 @@ namespace MeldeBex
                 Image bmp;
                 try
                 {
-                    bmp = Image.FromFile(pathFrom + filename);
+                    // GDI+ takes the path as it is, so the separators are made this system's
+                    bmp = Image.FromFile((pathFrom + filename).Replace('\\', Path.DirectorySeparatorChar));
                 }
                 catch
                 {
@@ -829,7 +830,7 @@ namespace MeldeBex
                         SizeF sImage = new SizeF(bmpTo.Width, bmpTo.Height);
 
                         // 使用半透明显示
-                        Image tmpImg = new Bitmap(bmpTo.Width, bmpTo.Height, PixelFormat.Format24bppRgb);
+                        Image tmpImg = new Bitmap(bmpTo.Width, bmpTo.Height, PixelFormat.Format32bppArgb);
                         // The setting counts up to more transparent, so it is inverted into an
                         // alpha factor. For example, 30 gives 0.7 and 0 gives a fully opaque
                         // overlay.
@@ -884,10 +885,9 @@ namespace MeldeBex
                         new float[]{0, 0, 0, 0, 1}};
                         ColorMatrix matrix = new ColorMatrix(ptsArray);
                         attr.SetColorMatrix(matrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-                        // tmpImg is a new 24bpp bitmap, so every pixel the watermark does not
-                        // cover is pure black. Remapping pure black to fully transparent keeps
-                        // those pixels from darkening the picture. Any pure black pixels in the
-                        // watermark itself disappear too.
+                        // tmpImg is a new 32bpp bitmap, so every pixel the watermark does not
+                        // cover is transparent and leaves the picture as it is. Where GDI+ applies
+                        // the remap table, pure black pixels in the watermark itself disappear.
                         ColorMap color = new ColorMap();
                         color.OldColor = Color.FromArgb(0, 0, 0);
                         color.NewColor = Color.FromArgb(0, 0, 0, 0);
@@ -906,13 +906,14 @@ namespace MeldeBex
                 if (string.Compare(pathFrom+filename, pathTo+fileNameTo, true) == 0) File.Delete(pathFrom + filename);
 
                 // 保存为对应格式
+                string fileTo = (pathTo + fileNameTo).Replace('\\', Path.DirectorySeparatorChar);
                 if (jpegICI != null)
                 {
-                    bmpTo.Save(pathTo + fileNameTo, jpegICI, encoderParams);
+                    bmpTo.Save(fileTo, jpegICI, encoderParams);
                 }
                 else
                 {
-                    bmpTo.Save(pathTo + fileNameTo, ImageFormat.Jpeg);
+                    bmpTo.Save(fileTo, ImageFormat.Jpeg);
                 }
                 bmpTo.Dispose();
             }

@@ -109,7 +109,12 @@ namespace MeldeBex
         {
             try
             {
-                Process.Start(url);
+                // Windows opens it with the shell; elsewhere the desktop's xdg-open does
+                // (single quotes keep a folder's trailing backslash)
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "'" + url + "'");
+                else
+                    Process.Start(url);
             }
             catch (Exception e)
             {

@@ -31,7 +31,11 @@ namespace AlbumSite
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                ThreadPool.QueueUserWorkItem(delegate { Serve(client); });
+                ThreadPool.QueueUserWorkItem(delegate
+                {
+                    try { Serve(client); }
+                    catch (Exception e) { Console.Error.WriteLine(e.Message); }
+                });
             }
         }
 
