@@ -1,0 +1,138 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MeldeBex.Tests
+{
+    /// The main window, the folder tree and the image tool (they need a display: xvfb-run).
+    public class ToolTests
+    {
+        static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void MainWindowListsTheAlbumsOfTheDatabase()
+        {
+            mod_album_item one = new mod_album_item();
+            one.a_title = "窗口相册";
+            one.a_url = "http://v.yupoo.com/photos/test-window/albums/";
+            one.a_id = BaseDAL<mod_album_item>.addOne(one);
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    typeof(Form1).GetMethod("BindAlbum", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    ListView lvAlbum = (ListView)typeof(Form1).GetField("lvAlbum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Assert.Contains(lvAlbum.Items.Cast<ListViewItem>(), i => i.Text == "窗口相册" && ((mod_album_item)i.Tag).a_id == one.a_id);
+                }
+            }
+            finally
+            {
+                BaseDAL<mod_album_item>.delOne(one.a_id);
+            }
+        }
+
+        [Fact]
+        public void FolderTreeSelectsAFolderAndGivesItsPath()
+        {
+            string dir = NewFolder();
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            using (TreeView tv = new TreeView())
+            {
+                Helper_Shell.CreateShellTree(tv);
+                Assert.Equal(string.Empty, Helper_Shell.CurrentPath);
+                Helper_Shell.CurrentPath = dir + "\\sub\\";
+                Assert.Equal("sub", tv.SelectedNode.Text);
+                Assert.Equal(dir + "/sub", Helper_Shell.CurrentPath.Replace('\\', '/'));
+            }
+        }
+
+        [Fact]
+        public void BatchRunConvertsRenamesResizesAndWatermarksIntoTheOutputFolder()
+        {
+            string src = NewFolder(), output = NewFolder();
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            using (Bitmap bmp = new Bitmap(400, 200))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.SkyBlue);
+                bmp.Save(Path.Combine(src, "a.bmp"), ImageFormat.Bmp);
+                bmp.Save(Path.Combine(src, "b.gif"), ImageFormat.Gif);
+                bmp.Save(Path.Combine(src, "sub", "c.jpg"), ImageFormat.Jpeg);
+            }
+            File.WriteAllText(Path.Combine(src, "notes.txt"), "skipped");
+
+            mod_tool_setting_item s = Helper_ImageTool.mSetting;
+            s.OutputDir = output;
+            s.HandleSubdir = true;
+            s.WorkMode = Helper_ImageTool.WorkMode.WM_Both;
+            s.RenameExpr = "$_##";
+            s.RenameOriginal = 1;
+            s.RenameIncrement = 1;
+            s.Resize = true;
+            s.ResizeWidth = "50%";
+            s.ResizeHeight = string.Empty;
+            s.ResizeKeepRatio = true;
+            s.WaterMark = true;
+            s.WaterMarkText = "MB";
+            s.WaterMarkUseImage = false;
+            s.WaterMarkPosition = Helper_ImageTool.WaterMarkPosition.MP_RightBottom;
+
+            string root = src + "\\";
+            Assert.True(Helper_ImageTool.InitWorking(root));
+            Assert.Equal(Helper_ImageTool.ResizeMode.RM_ByPercent, s.ResizeMode);
+            Helper_ImageTool.PrepareWorking(root);
+            BackgroundWorker bw = new BackgroundWorker();
+            bw.WorkerReportsProgress = true;
+            Helper_ImageTool.Working(bw);
+
+            string[] renamed = Directory.GetFiles(output, Path.GetFileName(src) + "_0?.jpg");
+            Assert.Equal(2, renamed.Length);
+            using (Bitmap a = new Bitmap(renamed[0]))
+            {
+                Assert.Equal(new Size(200, 100), a.Size);
+                Color corner = a.GetPixel(2, 2);
+                Assert.True(corner.B > 200 && corner.G > 180, "the watermark leaves the picture as it is: " + corner);
+            }
+            Assert.True(File.Exists(Path.Combine(output, "sub", "sub_01.jpg")));
+            Assert.Equal(3, Directory.GetFiles(output, "*", SearchOption.AllDirectories).Length);
+        }
+
+        [Fact]
+        public void RenameModeRenamesInPlace()
+        {
+            string src = NewFolder();
+            File.WriteAllText(Path.Combine(src, "x.jpg"), "not decoded in rename mode");
+            mod_tool_setting_item s = Helper_ImageTool.mSetting;
+            s.OutputDir = NewFolder();
+            s.HandleSubdir = false;
+            s.WorkMode = Helper_ImageTool.WorkMode.WM_Rename;
+            s.RenameExpr = "pic#";
+            s.RenameOriginal = 5;
+            Helper_ImageTool.InitWorking(src + "\\");
+            Helper_ImageTool.PrepareWorking(src + "\\");
+            BackgroundWorker bw = new BackgroundWorker();
+            bw.WorkerReportsProgress = true;
+            Helper_ImageTool.Working(bw);
+            Assert.Equal(new[] { Path.Combine(src, "pic5.jpg") }, Directory.GetFiles(src));
+        }
+
+        [Fact]
+        public void RenameExpressionAndWatermarkPositionFollowTheirRules()
+        {
+            Assert.Equal("相册_007-7", Helper_ImageTool.CalRenameExpression("$_###-#", "相册", 7));
+            Assert.Equal(new PointF(590, 390), Helper_ImageTool.GetPosition(Helper_ImageTool.WaterMarkPosition.MP_RightBottom,
+                new SizeF(800, 600), new SizeF(200, 200), new Point(10, 10)));
+            Assert.Equal(new PointF(300, 10), Helper_ImageTool.GetPosition(Helper_ImageTool.WaterMarkPosition.MP_Top,
+                new SizeF(800, 600), new SizeF(200, 200), new Point(10, 10)));
+        }
+    }
+}
