@@ -811,7 +811,15 @@ namespace MeldeBex
             Helper_Yupoo yh = new Helper_Yupoo(a, (BackgroundWorker)sender);
             try
             {
-                e.Result = yh.getCategory();
+                // 分类记入数据库：下载的图片和删除分类都按c_id
+                List<mod_category_item> lstCategory = yh.getCategory();
+                List<mod_category_item> lstUsed = BaseDAL<mod_category_item>.getAllList("a_id=" + a.a_id.ToString(), string.Empty);
+                foreach (mod_category_item one in lstCategory)
+                {
+                    mod_category_item used = lstUsed.Find(delegate(mod_category_item u) { return string.Compare(one.c_url, u.c_url, true) == 0; });
+                    one.c_id = used != null ? used.c_id : BaseDAL<mod_category_item>.addOne(one);
+                }
+                e.Result = lstCategory;
             }
             catch { }
         }

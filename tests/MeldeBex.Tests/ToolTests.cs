@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Drawing;
@@ -38,6 +39,34 @@ namespace MeldeBex.Tests
             finally
             {
                 BaseDAL<mod_album_item>.delOne(one.a_id);
+            }
+        }
+
+        [Fact]
+        public void CategoriesOpenedOnlineKeepTheirStoredIds()
+        {
+            mod_album_item album = new mod_album_item();
+            album.a_id = 900020;
+            album.a_url = "http://www.yupoo.com/photos/bob/albums/";
+            dal_category.clearCategory(album.a_id);
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    MethodInfo open = typeof(Form1).GetMethod("bw_DoWork", BindingFlags.NonPublic | BindingFlags.Instance);
+                    DoWorkEventArgs first = new DoWorkEventArgs(album), second = new DoWorkEventArgs(album);
+                    open.Invoke(form, new object[] { new BackgroundWorker(), first });
+                    open.Invoke(form, new object[] { new BackgroundWorker(), second });
+                    List<mod_category_item> categories = (List<mod_category_item>)first.Result;
+                    Assert.Equal(3, categories.Count);
+                    Assert.All(categories, c => Assert.True(c.c_id > 0));
+                    Assert.Equal(categories.Select(c => c.c_id), ((List<mod_category_item>)second.Result).Select(c => c.c_id));
+                    Assert.Equal(3, BaseDAL<mod_category_item>.getAllList("a_id=" + album.a_id, string.Empty).Count);
+                }
+            }
+            finally
+            {
+                dal_category.clearCategory(album.a_id);
             }
         }
 
