@@ -1304,7 +1304,7 @@ namespace MeldeBex
 
                 }
             }
-            System.Drawing.Image my_drawimage = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format24bppRgb);
+            System.Drawing.Image my_drawimage = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format32bppArgb);
 
             using (Graphics my_context_draw = Graphics.FromImage(my_drawimage))
             {
@@ -1341,7 +1341,7 @@ namespace MeldeBex
         private void InitTool()
         {
 
-            System.Drawing.Image my_drawimage = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format24bppRgb);
+            System.Drawing.Image my_drawimage = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format32bppArgb);
 
             using (Graphics my_context_draw = Graphics.FromImage(my_drawimage))
             {
