@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Start and test commands of MeldeBex: net48 under Mono, MariaDB, and the stand-ins in stubs/.
 #   ./run.sh test                       build, start MariaDB and the album site stand-in, run every test
+#                                       (with stubs/bin first on PATH, as for the programs)
 #   ./run.sh MeldeBex.exe [-noupgrade]  build if needed, start the services, run the main program
 #   ./run.sh AutoUpgrade.exe            the same for the updater
 # The programs need a display: run them under xvfb-run, or with DISPLAY set.
@@ -32,7 +33,7 @@ case "$1" in
     dotnet build "$top/MeldeBex.slnx" -v q -nologo
     start_db
     start_site
-    export http_proxy=http://localhost:$SITE_PORT
+    export http_proxy=http://localhost:$SITE_PORT PATH="$top/stubs/bin:$PATH"
     xvfb-run -a -s "-screen 0 1280x900x24" dotnet test "$top/tests/MeldeBex.Tests/MeldeBex.Tests.csproj" --no-build -nologo
     ;;
   *.exe)
@@ -44,6 +45,6 @@ case "$1" in
     exec mono "$@"
     ;;
   *)
-    sed -n '2,6p' "$0"; exit 2
+    sed -n '2,7p' "$0"; exit 2
     ;;
 esac

@@ -109,10 +109,10 @@ namespace MeldeBex
         {
             try
             {
-                // Windows opens it with the shell; elsewhere the desktop's xdg-open does
-                // (single quotes keep a folder's trailing backslash)
+                // Windows opens it with the shell; elsewhere the desktop's xdg-open does,
+                // given a folder with this system's separators
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start("xdg-open", "'" + url + "'");
+                    Process.Start("xdg-open", "'" + (Directory.Exists(url) ? url.Replace('\\', Path.DirectorySeparatorChar) : url) + "'");
                 else
                     Process.Start(url);
             }

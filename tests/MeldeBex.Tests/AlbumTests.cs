@@ -1,8 +1,10 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace MeldeBex.Tests
@@ -155,6 +157,20 @@ namespace MeldeBex.Tests
             Assert.Equal(new Size(75, 75), picture.Size);
             Assert.NotNull(Utils.ImageFromUrl("http://nowhere.invalid/none.jpg"));
             Assert.NotEqual(((Bitmap)picture).GetPixel(0, 0), ((Bitmap)Utils.ImageFromImage(picture)).GetPixel(0, 0));
+        }
+
+        [Fact]
+        public void AddressesAndFoldersReachTheBrowserInAFormThatOpens()
+        {
+            string log = Path.GetTempFileName(), dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(dir, "相册"));
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            string[] opened = { "http://v.yupoo.com/photos/alice/albums/?a=1&b=2", dir + "/相册/" };
+            Utils.OpenUrl(opened[0]);
+            for (int i = 0; i < 50 && File.ReadAllLines(log).Length < 1; i++) Thread.Sleep(100);
+            Utils.OpenUrl(dir + "\\相册\\");
+            for (int i = 0; i < 50 && File.ReadAllLines(log).Length < 2; i++) Thread.Sleep(100);
+            Assert.Equal(opened, File.ReadAllLines(log));
         }
     }
 }
