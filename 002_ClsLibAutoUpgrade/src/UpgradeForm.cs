@@ -59,6 +59,8 @@ namespace ClsLib.AutoUpgrade
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Mono still shows a form closed in Load: no upgrade starts then
+                this.Shown -= UpgradeForm_Shown;
                 this.Close();
             }
         }
