@@ -430,9 +430,11 @@ namespace MeldeBex
             if (mOutputList == null) mOutputList = new List<string>();
             mOutputList.Clear();
 
-            // The mode is worked out again on every run from the text fields. It stays RM_NoChange
-            // when resizing is off or when neither field parses to a positive value.
+            // The mode and both values are worked out again on every run from the text fields. The
+            // mode stays RM_NoChange when resizing is off or when neither field parses to a positive
+            // value; an empty field leaves its value 0.
             mSetting.ResizeMode = ResizeMode.RM_NoChange;
+            mSetting.ResizeWidthValue = mSetting.ResizeHeightValue = 0;
             if (mSetting.Resize)
             {
                 // Height

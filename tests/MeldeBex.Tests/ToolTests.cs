@@ -133,6 +133,16 @@ namespace MeldeBex.Tests
             }
             Assert.True(File.Exists(Path.Combine(output, "sub", "sub_01.jpg")));
             Assert.Equal(3, Directory.GetFiles(output, "*", SearchOption.AllDirectories).Length);
+
+            // a second run takes its own height alone, with no width left from the first
+            s.OutputDir = output = NewFolder();
+            s.ResizeWidth = string.Empty;
+            s.ResizeHeight = "50";
+            Helper_ImageTool.InitWorking(root);
+            Helper_ImageTool.PrepareWorking(root);
+            Helper_ImageTool.Working(bw);
+            using (Bitmap a = new Bitmap(Directory.GetFiles(output, "*.jpg")[0]))
+                Assert.Equal(new Size(100, 50), a.Size);
         }
 
         [Fact]
