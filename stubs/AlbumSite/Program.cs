@@ -67,7 +67,7 @@ namespace AlbumSite
                 if (body == null)
                     body = Encoding.UTF8.GetBytes("not found");
                 byte[] head = Encoding.ASCII.GetBytes(string.Format(
-                    "HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\nConnection: close\r\n\r\n", status, type, body.Length));
+                    "HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n", status, type, body.Length));
                 stream.Write(head, 0, head.Length);
                 stream.Write(body, 0, body.Length);
             }
