@@ -110,9 +110,9 @@ namespace MeldeBex
             try
             {
                 // Windows opens it with the shell; elsewhere the desktop's xdg-open does,
-                // given a folder with this system's separators
+                // given a folder with this system's separators, in double quotes that also hold an apostrophe
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start("xdg-open", "'" + (Directory.Exists(url) ? url.Replace('\\', Path.DirectorySeparatorChar) : url) + "'");
+                    Process.Start("xdg-open", "\"" + (Directory.Exists(url) ? url.Replace('\\', Path.DirectorySeparatorChar) : url) + "\"");
                 else
                     Process.Start(url);
             }

@@ -163,12 +163,13 @@ namespace MeldeBex.Tests
         public void AddressesAndFoldersReachTheBrowserInAFormThatOpens()
         {
             string log = Path.GetTempFileName(), dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(dir, "相册"));
+            Directory.CreateDirectory(Path.Combine(dir, "Men's 相册"));
             Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
-            string[] opened = { "http://v.yupoo.com/photos/alice/albums/?a=1&b=2", dir + "/相册/" };
+            string[] opened = { "http://v.yupoo.com/photos/alice/albums/?a=1&b=2", dir + "/Men's 相册/" };
             Utils.OpenUrl(opened[0]);
             for (int i = 0; i < 50 && File.ReadAllLines(log).Length < 1; i++) Thread.Sleep(100);
-            Utils.OpenUrl(dir + "\\相册\\");
+            // on a thread of its own, so that an error box fails the test rather than holding it
+            new Thread(() => Utils.OpenUrl(dir + "\\Men's 相册\\")) { IsBackground = true }.Start();
             for (int i = 0; i < 50 && File.ReadAllLines(log).Length < 2; i++) Thread.Sleep(100);
             Assert.Equal(opened, File.ReadAllLines(log));
         }
