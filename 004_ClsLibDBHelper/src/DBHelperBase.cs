@@ -506,6 +506,8 @@ namespace ClsLib.DBHelper
             catch (SystemException e)
             {
                 this.HandleException(e, "cmdExecuteAdapter(" + sql + ")");
+                // No adapter owns them then, so they are released here
+                this.CloseConnectionAndCommand(dbConn, cmd);
                 da = null;
             }
             finally

@@ -130,7 +130,7 @@ namespace ClsLib.DBHelper
                 BBB = !(query != string.Empty);
                 if (!BBB)
                     sql = "SELECT TOP " + pSize + " " + getFields + " FROM " + tName + " WHERE " + orderField + " " + sMin + "(" + orderField + ") FROM " +
-                    "(SELECT TOP " + ((pIndex - 1) * pSize) + " " + orderField + " FROM " + tName + " WHERE " + query + " " + sOrder + ") AS tblTmp) AND " + query + " " + sOrder;
+                    "(SELECT TOP " + ((pIndex - 1) * pSize) + " " + orderField + " FROM " + tName + " WHERE (" + query + ") " + sOrder + ") AS tblTmp) AND (" + query + ") " + sOrder;
             }
 
             return sql;

@@ -237,11 +237,11 @@ namespace ClsLib.DBHelper
             switch (field.FieldType)
             {
                 case DBHelperEnums.DBDataType.dtInt:
-                    return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [int] DEFAULT 0", EscapeName(tblName), EscapeName(field.FieldTitle));
+                    return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [int]", EscapeName(tblName), EscapeName(field.FieldTitle));
                 case DBHelperEnums.DBDataType.dtDouble:
-                    return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [float] DEFAULT 0", EscapeName(tblName), EscapeName(field.FieldTitle));
+                    return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [float]", EscapeName(tblName), EscapeName(field.FieldTitle));
                 case DBHelperEnums.DBDataType.dtDateTime:
-                    return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [datetime] DEFAULT GETDATE()", EscapeName(tblName), EscapeName(field.FieldTitle));
+                    return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [datetime]", EscapeName(tblName), EscapeName(field.FieldTitle));
                 case DBHelperEnums.DBDataType.dtString:
                     return string.Format("ALTER TABLE [{0}] ALTER COLUMN [{1}] [nvarchar]({2})", EscapeName(tblName), EscapeName(field.FieldTitle), field.FieldSize);
                 case DBHelperEnums.DBDataType.dtMemo:
