@@ -82,9 +82,11 @@ namespace ClsLib.Utility
                 if (fi.Length > LoggerMaxSize)
                 {
                     SystemUtility.SafeDeleteFile(LoggerFileName);
-                    // This re-enters WriteTextFile. The file no longer exists, so the nested
-                    // ClearError returns at once without recursing further.
-                    LoggerText("清空历史日志……");
+                    // This re-enters WriteTextFile, only once the file is gone, so the nested
+                    // ClearError returns at once. A file that could not be deleted is kept and
+                    // written on.
+                    if (!File.Exists(LoggerFileName))
+                        LoggerText("清空历史日志……");
                 }
             }
         }

@@ -431,9 +431,9 @@ namespace ClsLib.Utility
                 if (iRealLen >= iLen) break;
             }
 
-            // The ellipsis is added only when the loop broke early. If the break happened on the
-            // last char, i equals Length and no ellipsis is added.
-            if (dotted && i != str.Length) result += "…";
+            // The ellipsis is added only when chars were left out. A break on the last char
+            // leaves i at Length - 1, and a loop that ran out leaves it at Length.
+            if (dotted && i < str.Length - 1) result += "…";
             return result;
         }
         public static string cutString(string str, int iLen)
@@ -506,9 +506,9 @@ namespace ClsLib.Utility
                 result = str[i] + result;
                 if (iRealLen >= r) break;
             }
-            // An i of 0 or more means the backward walk stopped before reaching the start, so text
+            // An i above 0 means the backward walk stopped before reaching the start, so text
             // was dropped.
-            if (dotted && i >= 0) result = "…" + result;
+            if (dotted && i > 0) result = "…" + result;
             iRealLen = 0;
             for (i = p; i < str.Length; i++)
             {
@@ -517,7 +517,7 @@ namespace ClsLib.Utility
                 result = result + str[i];
                 if (iRealLen >= r) break;
             }
-            if (dotted && i != str.Length) result += "…";
+            if (dotted && i < str.Length - 1) result += "…";
             return result;
         }
         public static string roundString(string str, int p, int r)
@@ -889,9 +889,11 @@ namespace ClsLib.Utility
         /// <returns></returns>
         public static bool SendSMTPEMail(string smtpServer, int port, string from, string password, string to, string subject, string body)
         {
+            System.Net.Mail.MailMessage msg = null;
+            System.Net.Mail.SmtpClient client = null;
             try
             {
-                System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
+                msg = new System.Net.Mail.MailMessage();
                 // The sender's display name is set to the subject text.
                 msg.From = new System.Net.Mail.MailAddress(from, subject, System.Text.Encoding.UTF8);
                 msg.To.Add(to);
@@ -901,7 +903,7 @@ namespace ClsLib.Utility
                 msg.Priority = System.Net.Mail.MailPriority.Normal;
                 msg.BodyEncoding = System.Text.Encoding.UTF8;
 
-                System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient();
+                client = new System.Net.Mail.SmtpClient();
                 client.Host = smtpServer;
                 client.Port = port;
                 client.Credentials = new System.Net.NetworkCredential(from, password);
@@ -916,6 +918,11 @@ namespace ClsLib.Utility
                 // thrown.
                 ExceptionUtility.LogError("SendEmail ERROR: " + e.Message);
                 return false;
+            }
+            finally
+            {
+                if (msg != null) msg.Dispose();
+                if (client != null) client.Dispose();
             }
             return true;
         }

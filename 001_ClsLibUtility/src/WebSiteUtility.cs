@@ -51,10 +51,15 @@ namespace ClsLib.Utility
                 {
                     request.CookieContainer = cc;
                 }
-                StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream(), encode);
-                responseText = reader.ReadToEnd();
-                reader.Dispose();
-                return ((zipped && (responseText != string.Empty)) ? false : true);
+                if (zipped)
+                {
+                    request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+                }
+                using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream(), encode))
+                {
+                    responseText = reader.ReadToEnd();
+                }
+                return true;
             }
             catch
             {
@@ -105,9 +110,10 @@ namespace ClsLib.Utility
                 Stream requestStream = request.GetRequestStream();
                 requestStream.Write(bytes, 0, bytes.Length);
                 requestStream.Close();
-                StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream(), encode);
-                responseText = reader.ReadToEnd();
-                reader.Dispose();
+                using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream(), encode))
+                {
+                    responseText = reader.ReadToEnd();
+                }
                 return true;
             }
             catch
@@ -130,7 +136,7 @@ namespace ClsLib.Utility
             }
             byte[] buffer = new byte[file.ContentLength];
             file.InputStream.Read(buffer, 0, file.ContentLength);
-            if ((buffer[0] == 0x4d) && (buffer[1] == 90))
+            if ((buffer.Length > 1) && (buffer[0] == 0x4d) && (buffer[1] == 90))
             {
                 return FileCheckResult.FCR_Invalid;
             }
@@ -199,6 +205,8 @@ namespace ClsLib.Utility
             }
             catch
             {
+                image.Dispose();
+                image2.Dispose();
                 return false;
             }
             image.Dispose();
@@ -581,12 +589,13 @@ namespace ClsLib.Utility
         {
             get
             {
-                _mainURL = "http://" + HttpContext.Current.Request.ServerVariables["SERVER_NAME"] + sApplicationPath;
-                if (!_mainURL.EndsWith("/"))
+                // Built for each request in a local: the host name is the request's own
+                string mainURL = "http://" + HttpContext.Current.Request.ServerVariables["SERVER_NAME"] + sApplicationPath;
+                if (!mainURL.EndsWith("/"))
                 {
-                    _mainURL = _mainURL + "/";
+                    mainURL = mainURL + "/";
                 }
-                return _mainURL;
+                return mainURL;
             }
         }
     }

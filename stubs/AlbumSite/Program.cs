@@ -1,12 +1,14 @@
 // Stand-in for the album site that Helper_Yupoo reads, and for the update server. A small HTTP
 // server on loopback: MeldeBex reaches it as its HTTP proxy (http_proxy), so the album addresses
 // keep their real form. It builds the users' pages from site.xml, answers every picture address
-// with a generated JPEG, and serves the folder stubs/update under /update/.
+// with a generated JPEG, and serves the folder stubs/update under /update/. A client that accepts
+// gzip gets its answer gzipped.
 //   mono AlbumSite.exe PORT site.xml UPDATE_DIR
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -47,9 +49,12 @@ namespace AlbumSite
                 StreamReader reader = new StreamReader(stream, Encoding.ASCII);
                 string[] request = (reader.ReadLine() ?? string.Empty).Split(' ');
                 string host = "localhost", line;
+                bool gzip = false;
                 while (!string.IsNullOrEmpty(line = reader.ReadLine()))
                     if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
                         host = line.Substring(5).Trim();
+                    else if (line.StartsWith("Accept-Encoding:", StringComparison.OrdinalIgnoreCase))
+                        gzip = line.Contains("gzip");
                 if (request.Length < 2)
                     return;
                 Uri url = new Uri(request[1].StartsWith("http://") ? request[1] : "http://" + host + request[1]);
@@ -66,8 +71,16 @@ namespace AlbumSite
                 string status = body == null ? "404 Not Found" : "200 OK";
                 if (body == null)
                     body = Encoding.UTF8.GetBytes("not found");
+                if (gzip)
+                    using (MemoryStream zipped = new MemoryStream())
+                    {
+                        using (GZipStream zip = new GZipStream(zipped, CompressionMode.Compress))
+                            zip.Write(body, 0, body.Length);
+                        body = zipped.ToArray();
+                    }
                 byte[] head = Encoding.ASCII.GetBytes(string.Format(
-                    "HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n", status, type, body.Length));
+                    "HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\n{3}Connection: close\r\nProxy-Connection: close\r\n\r\n",
+                    status, type, body.Length, gzip ? "Content-Encoding: gzip\r\n" : string.Empty));
                 stream.Write(head, 0, head.Length);
                 stream.Write(body, 0, body.Length);
             }

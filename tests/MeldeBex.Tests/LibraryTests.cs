@@ -18,6 +18,16 @@ namespace MeldeBex.Tests
         }
 
         [Fact]
+        public void APageFetchedZippedReadsAsThePlainOne()
+        {
+            string page, zipped;
+            Assert.True(WebSiteUtility.URL_get("http://www.yupoo.com/photos/bob/", out page));
+            Assert.True(WebSiteUtility.URL_get("http://www.yupoo.com/photos/bob/", true, out zipped));
+            Assert.Contains("鲍勃鞋业", zipped);
+            Assert.Equal(page, zipped);
+        }
+
+        [Fact]
         public void FactoryGivesTheMySqlProviderWhoseCountsReadTheirValue()
         {
             Assert.IsType<MySqlHelper>(DataProvider.DBConn);
