@@ -124,17 +124,21 @@ namespace ClsLib.AutoUpgrade
             }
             else
             {
-                foreach (string fileName in fileList.Keys)
+                // 列表和下载在窗口线程上进行，下载事件也就回到窗口线程
+                this.Invoke((MethodInvoker)delegate
                 {
-                    ListViewItem newItem = lvwFileList.Items.Add(fileName);
-                    newItem.SubItems.Add(fileList[fileName].ToString());
-                    newItem.SubItems.Add("等待下载");
-                }
+                    foreach (string fileName in fileList.Keys)
+                    {
+                        ListViewItem newItem = lvwFileList.Items.Add(fileName);
+                        newItem.SubItems.Add(fileList[fileName].ToString());
+                        newItem.SubItems.Add("等待下载");
+                    }
 
-                mCurrentIndex = 0;
-                mDownload = true;
+                    mCurrentIndex = 0;
+                    mDownload = true;
 
-                Downloading();
+                    Downloading();
+                });
 
                 while (mDownload)
                 {
@@ -234,6 +238,7 @@ namespace ClsLib.AutoUpgrade
 
         private void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             bool failed = e.Cancelled || e.Error != null;
             string status = failed ? "下载失败" : "下载完成";
             string fileName = lvwFileList.Items[mCurrentIndex].Text;

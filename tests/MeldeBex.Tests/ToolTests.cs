@@ -8,6 +8,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// Mono's Windows Forms take the windows of one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MeldeBex.Tests
 {
     /// The main window, the folder tree and the image tool (they need a display: xvfb-run).
