@@ -65,8 +65,12 @@ namespace MeldeBex
 
         private void bwad_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.webNav.Navigate(UIText.Text("Url_Homepage"));
-            this.webTaobao.Navigate("http://cha.goods-nav.example/");
+            // 浏览器控件只能在窗口线程上使用
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.webNav.Navigate(UIText.Text("Url_Homepage"));
+                this.webTaobao.Navigate("http://cha.goods-nav.example/");
+            });
             Form1 pform = (Form1)e.Argument;
             int iLabelLeft = 300;
             if (mAdText != null)
@@ -821,7 +825,7 @@ namespace MeldeBex
                 }
                 e.Result = lstCategory;
             }
-            catch { }
+            catch (Exception ex) { Utils.MessageBox_Error(ex.Message); }
         }
         #endregion
 
@@ -879,7 +883,7 @@ namespace MeldeBex
             {
                 e.Result = yh.getThumb();
             }
-            catch { }
+            catch (Exception ex) { Utils.MessageBox_Error(ex.Message); }
         }
 
         private void lvPicture_Select(string method)
@@ -902,7 +906,7 @@ namespace MeldeBex
                         {
                             lvi.ImageIndex += 1;
                         }
-                        else
+                        else if (i % 2 == 1)
                         {
                             lvi.ImageIndex -= 1;
                         }

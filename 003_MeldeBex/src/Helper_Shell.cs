@@ -253,7 +253,7 @@ namespace MeldeBex
                     if (nodeTxt != string.Empty)
                         nodeTxt = string.Format("{0} ({1})", nodeTxt, drive.Name.ToUpper().Substring(0, Math.Min(2, drive.Name.Length)));
                     else
-                        nodeTxt = string.Format("{0} {1}", drive.VolumeLabel, drive.Name);
+                        nodeTxt = string.Format("{0} ({1})", drive.VolumeLabel, drive.Name.ToUpper().Substring(0, Math.Min(2, drive.Name.Length)));
                     if (imgKey == string.Empty)
                         imgKey = "DriveUnknown";
                        
@@ -290,16 +290,18 @@ namespace MeldeBex
             // Removes the "我的电脑" prefix and its path separator from FullPath.
             strPath = strPath.Remove(0, ROOT_TITLE.Length + 1);
            
-            // This branch handles text with no parenthesis, such as "label C:\", and takes "C:".
-            // Note that FullPath has an extra "\" there.
+            // This branch handles a drive node itself, whose text ends in ":)" as in
+            // "本地磁盘 (C:)", and gives its root "C:\".
             if (strPath.Substring(strPath.Length - 2, 1) == ":")
             {
                 strPath = strPath.Substring(strPath.Length - 3, 2) + @"\";
             }
             else
             {
-                int pos_start = strPath.IndexOf("(") + 1;
-                int pos_end = strPath.IndexOf(")") + 1;
+                // The drive text ends at the first ")" that ends the path or is followed by "\",
+                // and its drive is in the last "(" before that, whatever the label holds.
+                int pos_end = (strPath + "\\").IndexOf(")\\") + 1;
+                int pos_start = strPath.LastIndexOf("(", pos_end - 1) + 1;
                 // For example, "本地磁盘 (C:)\Photos" becomes "C:" + "\Photos" = "C:\Photos", and
                 // "/ (/)\tmp" becomes "/tmp". A bare drive gives "C:", which resolves to that
                 // drive's current directory, not its root.

@@ -31,6 +31,7 @@ namespace MeldeBex
         /// Set by IsValid as a side effect; every fetch builds its page URLs from it.
         /// </summary>
         protected string CategoryUrl;               //相册分类地址
+        private int PhotoCount = 0;                 //已取得的图片数，图片文件名用
 
         /// <summary>
         /// 是否是VIP相册
@@ -86,7 +87,7 @@ namespace MeldeBex
             // Order matters: the VIP patterns must be tried first, because the looser subdomain
             // pattern further down would also match a v.yupoo.com address and take it as a plain
             // album.
-            m = Regex.Match(url, @"http://v\.yupoo\.com/photos/(.+?)/");
+            m = Regex.Match(url, @"http://v\.yupoo\.com/photos/([^/]+)");
             if (m.Success)
             {
                 isVIP = true;
@@ -104,7 +105,7 @@ namespace MeldeBex
                 return true;
             }
 
-            m = Regex.Match(url, @"http://www\.yupoo\.com/photos/(.+?)/");
+            m = Regex.Match(url, @"http://www\.yupoo\.com/photos/([^/]+)");
             if (m.Success)
             {
                 isVIP = false;
@@ -364,7 +365,7 @@ namespace MeldeBex
                 item.p_title = m.Groups[1].Value.Trim();
                 item.p_url = m.Groups[5].Value.Trim();
                 item.p_photo = m.Groups[7].Value.Trim();
-                item.p_desc = m.Groups[11].Value.Trim();
+                item.p_desc = m.Groups[10].Value.Trim();
                 // A date that cannot be parsed is left to SystemUtility.StrToDateTime, and its
                 // result then names the file.
                 item.p_date = SystemUtility.StrToDateTime(m.Groups[14].Value);
@@ -377,12 +378,14 @@ namespace MeldeBex
                 item.p_desc = m.Groups[8].Value.Trim();
                 item.p_date = SystemUtility.StrToDateTime(m.Groups[12].Value);
             }
-            // The file name is the upload date plus the current time to the millisecond, for
-            // example "20120305" + "141502123" + ".jpg", in the folder Album.a_path\Category.c_path.
-            // A photo URL with no "." makes LastIndexOf return -1 and Substring throw.
+            // The file name is the upload date plus the current time to the millisecond and the
+            // photo's number in this fetch, for example "20120305" + "141502123" + "1" + ".jpg", in
+            // the folder Album.a_path\Category.c_path: photos of one date read in the same
+            // millisecond get names of their own. A photo URL with no "." makes LastIndexOf return
+            // -1 and Substring throw.
             item.p_filename = string.Format(@"{0}\{1}\{2}{3}",
                 Album.a_path, Category.c_path,
-                item.p_date.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmssfff"),
+                item.p_date.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmssfff") + (++PhotoCount),
                 item.p_photo.Substring(item.p_photo.LastIndexOf(".")));
 
             return item;

@@ -597,6 +597,7 @@ namespace MeldeBex
             finally
             {
                 if (bmpWaterMark != null) bmpWaterMark.Dispose();
+                bmpWaterMark = null;
                 // Both lists are emptied even on cancel or error, so InitWorking and
                 // PrepareWorking must run again before the next Working.
                 mWorkingList.Clear();
@@ -671,8 +672,10 @@ namespace MeldeBex
             if (mSetting.WorkMode == WorkMode.WM_Rename)
             {
                 // In rename mode the file is renamed within its own folder and its content is not
-                // re-encoded. The .jpg extension is forced even on .gif or .bmp files.
-                File.Move(pathFrom + filename, pathFrom + fileNameTo);
+                // re-encoded. The .jpg extension is forced even on .gif or .bmp files. A file whose
+                // new name is taken keeps its own.
+                if (!File.Exists(pathFrom + fileNameTo))
+                    File.Move(pathFrom + filename, pathFrom + fileNameTo);
             }
             else
             {
@@ -897,6 +900,7 @@ namespace MeldeBex
                         g.DrawImage(tmpImg, new Rectangle(0, 0, tmpImg.Width, tmpImg.Height), 
                             0, 0, tmpImg.Width, tmpImg.Height, GraphicsUnit.Pixel, attr);
                         tmpImg.Dispose();
+                        attr.Dispose();
                     }
                 }
                 finally

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -31,6 +32,7 @@ namespace MeldeBex.Tests
 
         [Theory]
         [InlineData("http://v.yupoo.com/photos/alice/", "爱丽丝女装", "http://v.yupoo.com/photos/alice/albums/")]
+        [InlineData("http://v.yupoo.com/photos/alice", "爱丽丝女装", "http://v.yupoo.com/photos/alice/albums/")]
         [InlineData("http://alice.v.yupoo.com/", "爱丽丝女装", "http://v.yupoo.com/photos/alice/albums/")]
         [InlineData("http://www.yupoo.com/photos/bob/", "鲍勃鞋业", "http://www.yupoo.com/photos/bob/albums/")]
         [InlineData("http://bob.yupoo.com/", "鲍勃鞋业", "http://www.yupoo.com/photos/bob/albums/")]
@@ -63,7 +65,7 @@ namespace MeldeBex.Tests
         [Theory]
         [InlineData("http://v.yupoo.com/photos/alice/albums/", "春季连衣裙", "http://v.yupoo.com/photos/alice/albums/1001/")]
         [InlineData("http://www.yupoo.com/photos/bob/albums/", "运动鞋", "http://www.yupoo.com/photos/bob/albums/2001/")]
-        public void CategoriesAndThumbnailsAreFetchedPageByPage(string url, string first, string firstUrl)
+        public void CategoriesThumbnailsAndPhotosAreFetchedPageByPage(string url, string first, string firstUrl)
         {
             List<mod_category_item> categories = new Helper_Yupoo(Album(url, "x"), Worker()).getCategory();
             Assert.Equal(3, categories.Count);
@@ -77,6 +79,11 @@ namespace MeldeBex.Tests
             Assert.Equal(first + "黑色款", thumbs[3].p_title);
             Assert.StartsWith(firstUrl, thumbs[3].p_url);
             Assert.EndsWith("/square.jpg", thumbs[3].p_photo);
+
+            // the first two photos of each first category share their upload date
+            List<mod_photo_item> photos = new Helper_Yupoo(Album(url, "x"), categories[0], Worker()).getPhoto(1, 0);
+            Assert.Equal("红色款，尺码齐全", photos[0].p_desc);
+            Assert.Equal(4, photos.Select(p => p.p_filename).Distinct().Count());
         }
 
         [Theory]

@@ -74,6 +74,26 @@ namespace MeldeBex.Tests
         }
 
         [Fact]
+        public void ThumbnailsAreSelectedAllNoneAndReversedOnceTheirPicturesAreIn()
+        {
+            using (Form1 form = new Form1())
+            {
+                BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+                ListView lvPicture = (ListView)typeof(Form1).GetField("lvPicture", field).GetValue(form);
+                ImageList ilPicture = (ImageList)typeof(Form1).GetField("ilPicture", field).GetValue(form);
+                for (int i = 0; i < 4; i++) ilPicture.Images.Add(new Bitmap(8, 8));
+                // plain, selected, and one whose pictures are still loading
+                foreach (int index in new[] { 0, 3, -1 }) lvPicture.Items.Add("p").ImageIndex = index;
+                MethodInfo select = typeof(Form1).GetMethod("lvPicture_Select", field);
+                foreach (string method in new[] { "reverse", "all", "none" })
+                    select.Invoke(form, new object[] { method });
+                Assert.Equal(new[] { 0, 2, -1 }, lvPicture.Items.Cast<ListViewItem>().Select(i => i.ImageIndex));
+                select.Invoke(form, new object[] { "reverse" });
+                Assert.Equal(new[] { 1, 3, -1 }, lvPicture.Items.Cast<ListViewItem>().Select(i => i.ImageIndex));
+            }
+        }
+
+        [Fact]
         public void FolderTreeSelectsAFolderAndGivesItsPath()
         {
             string dir = NewFolder();
@@ -115,7 +135,10 @@ namespace MeldeBex.Tests
             s.ResizeKeepRatio = true;
             s.WaterMark = true;
             s.WaterMarkText = "MB";
-            s.WaterMarkUseImage = false;
+            s.WaterMarkUseImage = true;
+            s.WaterMarkUseImageSrc = Path.Combine(NewFolder(), "mark.bmp");
+            using (Bitmap mark = new Bitmap(40, 20))
+                mark.Save(s.WaterMarkUseImageSrc, ImageFormat.Bmp);
             s.WaterMarkPosition = Helper_ImageTool.WaterMarkPosition.MP_RightBottom;
 
             string root = src + "\\";
@@ -137,7 +160,9 @@ namespace MeldeBex.Tests
             Assert.True(File.Exists(Path.Combine(output, "sub", "sub_01.jpg")));
             Assert.Equal(3, Directory.GetFiles(output, "*", SearchOption.AllDirectories).Length);
 
-            // a second run takes its own height alone, with no width left from the first
+            // a second run takes its own height alone, with no width left from the first, and the
+            // text for a watermark picture that is gone
+            File.Delete(s.WaterMarkUseImageSrc);
             s.OutputDir = output = NewFolder();
             s.ResizeWidth = string.Empty;
             s.ResizeHeight = "50";
@@ -149,22 +174,27 @@ namespace MeldeBex.Tests
         }
 
         [Fact]
-        public void RenameModeRenamesInPlace()
+        public void RenameModeRenamesInPlaceAndKeepsANameThatIsTaken()
         {
             string src = NewFolder();
-            File.WriteAllText(Path.Combine(src, "x.jpg"), "not decoded in rename mode");
+            File.WriteAllText(Path.Combine(src, "x.jpg"), "x: not decoded in rename mode");
+            File.WriteAllText(Path.Combine(src, "y.jpg"), "y");
             mod_tool_setting_item s = Helper_ImageTool.mSetting;
             s.OutputDir = NewFolder();
             s.HandleSubdir = false;
             s.WorkMode = Helper_ImageTool.WorkMode.WM_Rename;
             s.RenameExpr = "pic#";
             s.RenameOriginal = 5;
+            s.RenameIncrement = 0;
             Helper_ImageTool.InitWorking(src + "\\");
             Helper_ImageTool.PrepareWorking(src + "\\");
             BackgroundWorker bw = new BackgroundWorker();
             bw.WorkerReportsProgress = true;
             Helper_ImageTool.Working(bw);
-            Assert.Equal(new[] { Path.Combine(src, "pic5.jpg") }, Directory.GetFiles(src));
+            // both take the name pic5.jpg: the second keeps its own
+            string[] names = Directory.GetFiles(src).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            Assert.Equal("pic5.jpg", names[0]);
+            Assert.Equal(new[] { "x", "y" }, names.Select(n => File.ReadAllText(Path.Combine(src, n)).Substring(0, 1)).OrderBy(c => c));
         }
 
         [Fact]

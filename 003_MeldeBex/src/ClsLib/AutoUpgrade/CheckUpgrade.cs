@@ -97,7 +97,7 @@ namespace ClsLib.AutoUpgrade
         /// </summary>
         public static void StartUpgrade()
         {
-            Process.Start(UpgradeFilename);          //开启升级进程
+            Process.Start(AppDomain.CurrentDomain.BaseDirectory + UpgradeFilename);          //开启升级进程（程序所在目录）
             System.Environment.Exit(0);             //退出主程序
         }
         #endregion "*"
