@@ -812,9 +812,9 @@ namespace MeldeBex
             this.gbCategory.BringToFront();
             ChangeViewToCover(true);
             mod_album_item a = (mod_album_item)e.Argument;
-            Helper_Yupoo yh = new Helper_Yupoo(a, (BackgroundWorker)sender);
             try
             {
+                Helper_Yupoo yh = new Helper_Yupoo(a, (BackgroundWorker)sender);
                 // 分类记入数据库：下载的图片和删除分类都按c_id
                 List<mod_category_item> lstCategory = yh.getCategory();
                 List<mod_category_item> lstUsed = BaseDAL<mod_category_item>.getAllList("a_id=" + a.a_id.ToString(), string.Empty);
