@@ -250,10 +250,9 @@ namespace MeldeBex
                     }
                     // Every drive text must end in "(X:)": CorrectPath and the CurrentPath setter
                     // parse it back from there.
-                    if (nodeTxt != string.Empty)
-                        nodeTxt = string.Format("{0} ({1})", nodeTxt, drive.Name.ToUpper().Substring(0, Math.Min(2, drive.Name.Length)));
-                    else
-                        nodeTxt = string.Format("{0} ({1})", drive.VolumeLabel, drive.Name.ToUpper().Substring(0, Math.Min(2, drive.Name.Length)));
+                    if (nodeTxt == string.Empty)
+                        nodeTxt = drive.VolumeLabel;
+                    nodeTxt = string.Format("{0} ({1})", nodeTxt, drive.Name.ToUpper().Substring(0, Math.Min(2, drive.Name.Length)));
                     if (imgKey == string.Empty)
                         imgKey = "DriveUnknown";
                        
@@ -303,8 +302,7 @@ namespace MeldeBex
                 int pos_end = (strPath + "\\").IndexOf(")\\") + 1;
                 int pos_start = strPath.LastIndexOf("(", pos_end - 1) + 1;
                 // For example, "本地磁盘 (C:)\Photos" becomes "C:" + "\Photos" = "C:\Photos", and
-                // "/ (/)\tmp" becomes "/tmp". A bare drive gives "C:", which resolves to that
-                // drive's current directory, not its root.
+                // "/ (/)\tmp" becomes "/tmp", and the bare "/ (/)" gives "/".
                 strPath = (strPath.Substring(pos_start, pos_end - pos_start - 1) + strPath.Substring(pos_end, strPath.Length - pos_end)).Replace("/\\", "/");
             }
 
