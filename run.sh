@@ -16,7 +16,7 @@ start_db() {
   mysql -e "SET GLOBAL sql_mode='MSSQL'; CREATE DATABASE IF NOT EXISTS meldebex DEFAULT CHARSET utf8mb4;
     CREATE USER IF NOT EXISTS 'meldebex'@'localhost' IDENTIFIED BY 'meldebex';
     GRANT ALL ON meldebex.* TO 'meldebex'@'localhost';"
-  mysql meldebex < "$top/003_MeldeBex/schema.sql"
+  mysql meldebex < "$top/MeldeBex/schema.sql"
 }
 
 start_site() {
