@@ -33,8 +33,8 @@ namespace ClsLib.Utility
         {
             if (string.IsNullOrEmpty(s)) return false;
 
-            double addScore;
-            return double.TryParse(s, out addScore);
+            double n;
+            return double.TryParse(s, out n);
         }
 
         public static bool isDateTime(string s)
@@ -612,7 +612,7 @@ namespace ClsLib.Utility
         }
         private static long MAKELONG(byte[] data, int nStart)
         {
-            return (uint)MAKELONG(data, nStart, true);
+            return MAKELONG(data, nStart, true);
         }
         private static uint MAKEWORD(byte[] data, int nStart, bool bIntel)
         {

@@ -24,7 +24,6 @@ namespace ClsLib.Utility
 
         private static string _applicationPath;
         private static string _mainPath;
-        private static string _mainURL;
 
         public static bool URL_get(string url, out string responseText)
         {
@@ -79,17 +78,17 @@ namespace ClsLib.Utility
             {
                 return false;
             }
-            string str = string.Empty;
+            string postData = string.Empty;
             if ((pNames != null) && (pValues != null))
             {
                 for (int i = 0; i < pNames.Length; i++)
                 {
-                    if (str != string.Empty)
+                    if (postData != string.Empty)
                     {
-                        str = str + "&";
+                        postData = postData + "&";
                     }
-                    string str2 = bNeedUrlEncode ? HttpUtility.UrlEncode(pValues[i], encode) : pValues[i].Replace("+", "%2B");
-                    str = str + pNames[i] + "=" + str2;
+                    string value = bNeedUrlEncode ? HttpUtility.UrlEncode(pValues[i], encode) : pValues[i].Replace("+", "%2B");
+                    postData = postData + pNames[i] + "=" + value;
                 }
             }
             try
@@ -103,7 +102,7 @@ namespace ClsLib.Utility
                 {
                     request.Referer = refer;
                 }
-                byte[] bytes = encode.GetBytes(str);
+                byte[] bytes = encode.GetBytes(postData);
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = bytes.Length;
@@ -129,22 +128,22 @@ namespace ClsLib.Utility
                 return FileCheckResult.FCR_Empty;
             }
             string fileName = file.FileName;
-            string str2 = fileName.ToLower().Substring(fileName.LastIndexOf(".") + 1);
-            if ("|jpg|jpeg|gif|bmp|png|cur|swf|mp3|wma|txt|doc|zip|rar|".IndexOf("|" + str2 + "|") < 0)
+            string ext = fileName.ToLower().Substring(fileName.LastIndexOf(".") + 1);
+            if ("|jpg|jpeg|gif|bmp|png|cur|swf|mp3|wma|txt|doc|zip|rar|".IndexOf("|" + ext + "|") < 0)
             {
                 return FileCheckResult.FCR_BadExt;
             }
             byte[] buffer = new byte[file.ContentLength];
             file.InputStream.Read(buffer, 0, file.ContentLength);
-            if ((buffer.Length > 1) && (buffer[0] == 0x4d) && (buffer[1] == 90))
+            if ((buffer.Length > 1) && (buffer[0] == 0x4d) && (buffer[1] == 0x5a))
             {
                 return FileCheckResult.FCR_Invalid;
             }
-            string[] strArray = new string[] { "vbscript", "jscript", "<script", "<?php", "eval(", "createobject", "getobject" };
-            string str3 = Encoding.Default.GetString(buffer).ToLower();
-            foreach (string str4 in strArray)
+            string[] scriptWords = new string[] { "vbscript", "jscript", "<script", "<?php", "eval(", "createobject", "getobject" };
+            string content = Encoding.Default.GetString(buffer).ToLower();
+            foreach (string word in scriptWords)
             {
-                if (str3.IndexOf(str4) >= 0)
+                if (content.IndexOf(word) >= 0)
                 {
                     return FileCheckResult.FCR_Invalid;
                 }
@@ -161,19 +160,17 @@ namespace ClsLib.Utility
             Image image = Image.FromFile(path + src);
             ImageFormat rawFormat = image.RawFormat;
             Size newSize = getNewSize(image.Width, image.Height, w, h, ms);
-            Bitmap image2 = new Bitmap(newSize.Width, newSize.Height);
+            Bitmap thumbnail = new Bitmap(newSize.Width, newSize.Height);
             try
             {
-                Graphics graphics = Graphics.FromImage(image2);
+                Graphics graphics = Graphics.FromImage(thumbnail);
                 graphics.CompositingQuality = CompositingQuality.HighQuality;
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
                 graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 graphics.DrawImage(image, new Rectangle(0, 0, newSize.Width, newSize.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
                 graphics.Dispose();
                 EncoderParameters encoderParams = new EncoderParameters();
-                long[] numArray1 = new long[] { 80L };
-                EncoderParameter parameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, numArray1);
-                encoderParams.Param[0] = parameter;
+                encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, new long[] { 80L });
                 ImageCodecInfo codec = null;
                 ImageCodecInfo[] imageEncoders = ImageCodecInfo.GetImageEncoders();
                 for (int i = 0; i < imageEncoders.Length; i++)
@@ -184,11 +181,11 @@ namespace ClsLib.Utility
                         break;
                     }
                 }
-                string[] strArray = SystemUtility.SplitString(dest, "/");
+                string[] destDirs = SystemUtility.SplitString(dest, "/");
                 string dir = string.Empty;
-                for (int j = 0; j < (strArray.Length - 1); j++)
+                for (int j = 0; j < (destDirs.Length - 1); j++)
                 {
-                    dir = dir + strArray[j] + "/";
+                    dir = dir + destDirs[j] + "/";
                     if (!Directory.Exists(path + dir))
                     {
                         Directory.CreateDirectory(path + dir);
@@ -196,21 +193,21 @@ namespace ClsLib.Utility
                 }
                 if (codec != null)
                 {
-                    image2.Save(path + dest, codec, encoderParams);
+                    thumbnail.Save(path + dest, codec, encoderParams);
                 }
                 else
                 {
-                    image2.Save(path + dest, rawFormat);
+                    thumbnail.Save(path + dest, rawFormat);
                 }
             }
             catch
             {
                 image.Dispose();
-                image2.Dispose();
+                thumbnail.Dispose();
                 return false;
             }
             image.Dispose();
-            image2.Dispose();
+            thumbnail.Dispose();
             return true;
         }
 
@@ -221,16 +218,16 @@ namespace ClsLib.Utility
 
         public static string EncodeFileName(string fname)
         {
-            bool flag = false;
+            bool hasWideChar = false;
             for (int i = 0; i < fname.Length; i++)
             {
                 if (fname[i] > '\x00ff')
                 {
-                    flag = true;
+                    hasWideChar = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!hasWideChar)
             {
                 return fname;
             }
@@ -239,16 +236,16 @@ namespace ClsLib.Utility
 
         public static string FormatQueryString(NameValueCollection nvc)
         {
-            string str = string.Empty;
+            string query = string.Empty;
             for (int i = 0; i < nvc.Count; i++)
             {
                 if (i > 0)
                 {
-                    str = str + "&";
+                    query = query + "&";
                 }
-                str = str + string.Format("{0}={1}", nvc.GetKey(i), HttpUtility.UrlEncode(nvc[i]));
+                query = query + string.Format("{0}={1}", nvc.GetKey(i), HttpUtility.UrlEncode(nvc[i]));
             }
-            return str;
+            return query;
         }
 
         public static string getCookie(string key)
@@ -266,12 +263,12 @@ namespace ClsLib.Utility
             {
                 return null;
             }
-            object[] objArray = (object[])HttpRuntime.Cache[sName];
-            if ((objArray.Length < 3) || (((DateTime)objArray[2]) <= DateTime.Now))
+            object[] cached = (object[])HttpRuntime.Cache[sName];
+            if ((cached.Length < 3) || (((DateTime)cached[2]) <= DateTime.Now))
             {
                 return null;
             }
-            return objArray[0];
+            return cached[0];
         }
 
         public static void delCache(string sName)
@@ -283,7 +280,7 @@ namespace ClsLib.Utility
         {
             if (ms > 0)
             {
-                return ((w <= h) ? new Size((int)Math.Round((double)((ms * w) / ((double)h))), ms) : new Size(ms, (int)Math.Round((double)((ms * h) / ((double)w)))));
+                return ((w <= h) ? new Size((int)Math.Round(ms * w / (double)h), ms) : new Size(ms, (int)Math.Round(ms * h / (double)w)));
             }
             if (nw == 0)
             {
@@ -425,13 +422,13 @@ namespace ClsLib.Utility
 
         public static string GetScriptUrlPort(HttpRequest req)
         {
-            string serverVariables = req.ServerVariables["PATH_INFO"];
-            string str2 = serverVariables.Split(new char[] { '/' })[serverVariables.Split(new char[] { '/' }).Length - 1].ToLower();
+            string pathInfo = req.ServerVariables["PATH_INFO"];
+            string page = pathInfo.Split(new char[] { '/' })[pathInfo.Split(new char[] { '/' }).Length - 1].ToLower();
             if (req.ServerVariables["SERVER_PORT"] == "80")
             {
-                return ("http://" + req.ServerVariables["SERVER_NAME"] + req.ServerVariables["SCRIPT_NAME"].ToLower().Replace(str2, string.Empty));
+                return ("http://" + req.ServerVariables["SERVER_NAME"] + req.ServerVariables["SCRIPT_NAME"].ToLower().Replace(page, string.Empty));
             }
-            return string.Concat(new object[] { "http://", req.ServerVariables["SERVER_NAME"], ":", req.ServerVariables["SERVER_PORT"], req.ServerVariables["SCRIPT_NAME"].ToLower().Replace(str2, string.Empty) });
+            return "http://" + req.ServerVariables["SERVER_NAME"] + ":" + req.ServerVariables["SERVER_PORT"] + req.ServerVariables["SCRIPT_NAME"].ToLower().Replace(page, string.Empty);
         }
 
         public static string GetScriptUrlPort(string url)
@@ -451,16 +448,16 @@ namespace ClsLib.Utility
 
         public static string getUserIP(HttpRequest req)
         {
-            string str = req.ServerVariables["HTTP_X_FORWARDED_FOR"];
-            if (string.IsNullOrEmpty(str))
+            string ip = req.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            if (string.IsNullOrEmpty(ip))
             {
-                str = req.ServerVariables["REMOTE_ADDR"];
+                ip = req.ServerVariables["REMOTE_ADDR"];
             }
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(ip))
             {
-                str = "未知的IP地址";
+                ip = "未知的IP地址";
             }
-            return str;
+            return ip;
         }
 
         public static string MapPath(string path)
@@ -472,7 +469,7 @@ namespace ClsLib.Utility
         {
             if (string.IsNullOrEmpty(redir))
             {
-                HttpContext.Current.Response.Write(string.Format("<script>history.go(-1);</script>", redir));
+                HttpContext.Current.Response.Write("<script>history.go(-1);</script>");
             }
             else
             {
@@ -487,15 +484,14 @@ namespace ClsLib.Utility
 
         public static void setCache(string sName, object v, string sDesc, int expire)
         {
-            object[] objArray1 = new object[] { v, sDesc, DateTime.Now.AddMinutes((double)expire) };
-            HttpRuntime.Cache[sName] = objArray1;
+            HttpRuntime.Cache[sName] = new object[] { v, sDesc, DateTime.Now.AddMinutes(expire) };
         }
 
         public static void setCookie(string key, string v, int expire)
         {
             if (!string.IsNullOrEmpty(v))
             {
-                HttpContext.Current.Response.Cookies[key].Expires = DateTime.Now.AddDays((double)expire);
+                HttpContext.Current.Response.Cookies[key].Expires = DateTime.Now.AddDays(expire);
                 HttpContext.Current.Response.Cookies[key].Value = v;
             }
             else
@@ -532,7 +528,7 @@ namespace ClsLib.Utility
             }
             else if (string.IsNullOrEmpty(redir))
             {
-                HttpContext.Current.Response.Write(string.Format("<script>alert('{0}');history.go(-1);</script>", HttpUtility.JavaScriptStringEncode(msg), redir));
+                HttpContext.Current.Response.Write(string.Format("<script>alert('{0}');history.go(-1);</script>", HttpUtility.JavaScriptStringEncode(msg)));
             }
             else
             {
@@ -542,7 +538,7 @@ namespace ClsLib.Utility
 
         public static void WindowClose(ClientScriptManager csm)
         {
-            HttpContext.Current.Response.Write(string.Format("<script>window.close();</script>", new object[0]));
+            HttpContext.Current.Response.Write("<script>window.close();</script>");
             HttpContext.Current.Response.End();
         }
 
