@@ -510,9 +510,6 @@ namespace ClsLib.DBHelper
                 this.CloseConnectionAndCommand(dbConn, cmd);
                 da = null;
             }
-            finally
-            {
-            }
             return da;
         }
         public int cmdExecuteNonQuery(string sql)

@@ -103,8 +103,7 @@ namespace ClsLib.DBHelper
         {
             string sql;
             string sMin, sOrder;
-            bool BBB = !(orderType == DBHelperEnums.DBOrderDirection.odDESC);
-            if (!BBB)
+            if (orderType == DBHelperEnums.DBOrderDirection.odDESC)
             {
                 sMin = "<(SELECT MIN";
                 sOrder = " ORDER BY " + orderField + " DESC";
@@ -114,11 +113,9 @@ namespace ClsLib.DBHelper
                 sMin = ">(SELECT MAX";
                 sOrder = " ORDER BY " + orderField + " ASC";
             } 
-            BBB = !(pIndex == 1);
-            if (!BBB)
+            if (pIndex == 1)
             {
-                BBB = !(query != string.Empty);
-                if (!BBB)
+                if (query != string.Empty)
                     sql = "SELECT TOP " + pSize + " " + getFields + " FROM " + tName + " WHERE " + query + " " + sOrder;
                 else
                     sql = "SELECT TOP " + pSize + " " + getFields + " FROM " + tName + " " + sOrder;
@@ -127,8 +124,7 @@ namespace ClsLib.DBHelper
             {
                 sql = "SELECT TOP " + pSize + " " + getFields + " FROM " + tName + " WHERE " + orderField + " " + sMin + "(" + orderField + ") FROM " +
                     "(SELECT TOP " + ((pIndex - 1) * pSize) + " " + orderField + " FROM " + tName + " " + sOrder + ") AS tblTmp)" + sOrder;
-                BBB = !(query != string.Empty);
-                if (!BBB)
+                if (query != string.Empty)
                     sql = "SELECT TOP " + pSize + " " + getFields + " FROM " + tName + " WHERE " + orderField + " " + sMin + "(" + orderField + ") FROM " +
                     "(SELECT TOP " + ((pIndex - 1) * pSize) + " " + orderField + " FROM " + tName + " WHERE (" + query + ") " + sOrder + ") AS tblTmp) AND (" + query + ") " + sOrder;
             }

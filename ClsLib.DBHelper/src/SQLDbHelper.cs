@@ -19,12 +19,10 @@ namespace ClsLib.DBHelper
         public override DBHelperEnums.DBType getDBType() { return DBHelperEnums.DBType.DB_SQL2000; }
 
         public override DbConnection getDBConnection() { 
-            SqlConnection conn = new SqlConnection(DBConnString);
-            return conn;
+            return new SqlConnection(DBConnString);
         }
         public override DbCommand getDBCommand() { 
-            SqlCommand cmd = new SqlCommand();
-            return cmd;
+            return new SqlCommand();
         }
         public override DbParameter getDBParameter(string pName, object pValue) {
             return new SqlParameter(pName, pValue);
