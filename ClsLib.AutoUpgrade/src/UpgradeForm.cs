@@ -163,14 +163,14 @@ namespace ClsLib.AutoUpgrade
                 mAppMain + "upgrade\\" + fileName);
         }
 
-        private Hashtable CompareVersion(string newVer)
+        private Hashtable CompareVersion(string downloadDir)
         {
             Hashtable fileList = new Hashtable();
 
             try
             {
                 XmlDocument newXml = new XmlDocument();
-                newXml.Load(newVer + VersionFilename);
+                newXml.Load(downloadDir + VersionFilename);
 
                 foreach (XmlNode node in newXml.DocumentElement.ChildNodes)
                 {
@@ -206,10 +206,10 @@ namespace ClsLib.AutoUpgrade
 
         private bool DownloadFile(string url, string path)
         {
-            WebClient _wc = new WebClient();
+            WebClient wc = new WebClient();
             try
             {
-                _wc.DownloadFile(url, path);
+                wc.DownloadFile(url, path);
                 return true;
             }
             catch
@@ -218,16 +218,16 @@ namespace ClsLib.AutoUpgrade
             }
             finally
             {
-                _wc.Dispose();
+                wc.Dispose();
             }
         }
 
         private void DownloadFileAsync(string url, string path)
         {
-            WebClient _wc = new WebClient();
-            _wc.DownloadFileCompleted += new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
-            _wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(wc_DownloadProgressChanged);
-            _wc.DownloadFileAsync(new Uri(url), path);
+            WebClient wc = new WebClient();
+            wc.DownloadFileCompleted += new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
+            wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(wc_DownloadProgressChanged);
+            wc.DownloadFileAsync(new Uri(url), path);
         }
 
         private void wc_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)

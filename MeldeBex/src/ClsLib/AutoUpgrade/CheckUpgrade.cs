@@ -81,9 +81,9 @@ namespace ClsLib.AutoUpgrade
                 string url = ClsLib.Utility.XMLUtility.getFieldValue(docServer.DocumentElement, "url", string.Empty);
                 string verfile = ClsLib.Utility.XMLUtility.getFieldValue(docServer.DocumentElement, "verfile", string.Empty);
 
-                Hashtable upddatedFiles = CompareVersion(verfile); //比较版本
+                Hashtable updatedFiles = CompareVersion(verfile); //比较版本
 
-                hasNewFile = upddatedFiles.Count > 0;
+                hasNewFile = updatedFiles.Count > 0;
                 return hasNewFile;
             }
             catch
@@ -118,9 +118,9 @@ namespace ClsLib.AutoUpgrade
             {
                 updates[node.Name] = node.InnerText;
             }
-            XmlDocument serverDoc2 = new XmlDocument();
-            serverDoc2.Load(mainPath + VersionFilename);
-            foreach (XmlNode node in serverDoc2.DocumentElement.ChildNodes)
+            XmlDocument localDoc = new XmlDocument();
+            localDoc.Load(mainPath + VersionFilename);
+            foreach (XmlNode node in localDoc.DocumentElement.ChildNodes)
             {
                 if (!File.Exists(mainPath + node.Name))
                 {
