@@ -198,9 +198,9 @@ namespace MeldeBex
         {
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
-            string fiilename = sMainPath + "config.xml";
-            if (File.Exists(fiilename))
-                xmldoc.Load(fiilename);
+            string filename = sMainPath + "config.xml";
+            if (File.Exists(filename))
+                xmldoc.Load(filename);
             else
                 xmldoc.LoadXml("<config></config>");
             mImageDir = XMLUtility.getFieldValue(xmldoc.DocumentElement, "ImageDir", sMainPath);
@@ -212,14 +212,14 @@ namespace MeldeBex
         {
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
-            string fiilename = sMainPath + "config.xml";
-            if (File.Exists(fiilename))
-                xmldoc.Load(fiilename);
+            string filename = sMainPath + "config.xml";
+            if (File.Exists(filename))
+                xmldoc.Load(filename);
             else
                 xmldoc.LoadXml("<config></config>");
             XMLUtility.setFieldValue(xmldoc.DocumentElement, "ImageDir", mImageDir);
             XMLUtility.setFieldValue(xmldoc.DocumentElement, "thunderagent", this.cbThunderAgent.Checked ? 1 : 0);
-            xmldoc.Save(fiilename);
+            xmldoc.Save(filename);
         }
         #endregion
 
@@ -309,7 +309,7 @@ namespace MeldeBex
         private void bwTask_DoWork(object sender, DoWorkEventArgs e)
         {
             mod_task_item curTask = (mod_task_item)e.Argument;
-            curTask.UserThunder = cbThunderAgent.Checked;
+            curTask.UseThunder = cbThunderAgent.Checked;
             curTask.Run(bwTask);
         }
 
@@ -1142,14 +1142,14 @@ namespace MeldeBex
 
         private void btnCopyLinkPicture_Click(object sender, EventArgs e)
         {
-            bool hasAssitLink = ((Button)sender).Name == btnCopyLinkAssist.Name;
+            bool hasAssistLink = ((Button)sender).Name == btnCopyLinkAssist.Name;
             StringBuilder sb = new StringBuilder();
             if (mCurrViewIsCover)
             {
                 foreach (ListViewItem lvi in lvCover.Items)
                 {
                     if (lvi.ImageIndex % 2 == 1)
-                        sb.AppendLine(Utils.LinkFromUrl(((mod_category_item)lvi.Tag).c_cover, hasAssitLink));
+                        sb.AppendLine(Utils.LinkFromUrl(((mod_category_item)lvi.Tag).c_cover, hasAssistLink));
                 }
             }
             else
@@ -1157,7 +1157,7 @@ namespace MeldeBex
                 foreach (ListViewItem lvi in lvPicture.Items)
                 {
                     if (lvi.ImageIndex % 2 == 1)
-                        sb.AppendLine(Utils.LinkFromUrl(((mod_photo_item)lvi.Tag).p_photo, hasAssitLink));
+                        sb.AppendLine(Utils.LinkFromUrl(((mod_photo_item)lvi.Tag).p_photo, hasAssistLink));
                 }
             }
             if (sb.Length > 0)
@@ -1280,13 +1280,13 @@ namespace MeldeBex
             Point my_position = new Point(SystemUtility.StrToInt(this.txtToolWatermarkPositionX.Text,0), SystemUtility.StrToInt(this.txtToolWatermarkPositionY.Text, 0));
             SizeF my_imageSize = new SizeF(this.picToolWatermarkPreview.Image.Width, this.picToolWatermarkPreview.Image.Height);
             System.Drawing.Image my_image = new Bitmap(this.picToolWatermarkPreview.Width, this.picToolWatermarkPreview.Height, PixelFormat.Format32bppArgb);
-            float my_transparentFloat = 1.0f - (float)((float)this.numToolWatermarkUseImageTransparent.Value/(float)100.0);
+            float my_transparentFloat = 1.0f - (float)this.numToolWatermarkUseImageTransparent.Value / 100.0f;
             using (Graphics my_context = Graphics.FromImage(my_image))
             {
                 if (this.cbToolWatermarkUseImage.Checked && System.IO.File.Exists(Helper_ImageTool.mSetting.WaterMarkUseImageSrc))
                 {
                     System.Drawing.Image my_water_image = System.Drawing.Image.FromFile(Helper_ImageTool.mSetting.WaterMarkUseImageSrc);
-                    SizeF my_water_size = new SizeF((float)my_water_image.Width, (float)my_water_image.Height);
+                    SizeF my_water_size = new SizeF(my_water_image.Width, my_water_image.Height);
                     PointF my_water_position = Helper_ImageTool.GetPosition(getWaterMarkPosition(), my_imageSize, my_water_size, my_position);
                     my_context.DrawImage(my_water_image, my_water_position);
                     my_water_image.Dispose();
@@ -1356,7 +1356,7 @@ namespace MeldeBex
 
             this.picToolWatermarkPreview.Image = my_drawimage;
             Helper_Shell.CreateShellTree(tvFolder);
-            Helper_Shell.SetNotity(new Helper_Shell.NodeSelected(tvFolderNodeSelected));
+            Helper_Shell.SetNotify(new Helper_Shell.NodeSelected(tvFolderNodeSelected));
 
             Helper_ImageTool.LoadSetting();
             this.cbToolHandleSubdir.Checked = Helper_ImageTool.mSetting.HandleSubdir;

@@ -36,7 +36,7 @@ namespace MeldeBex
         /// 设置事件通知回调
         /// </summary>
         /// <param name="handle"></param>
-        public static void SetNotity(NodeSelected handle)
+        public static void SetNotify(NodeSelected handle)
         {
             NodeSelectedNotify = handle;
         }
@@ -63,13 +63,13 @@ namespace MeldeBex
 
                 // Drive nodes are found by the "(C:)" suffix in their text, as built in GetDrive
                 // ("(/)" for a root of one character).
-                string s1 = string.Format("({0})", dif.Root.Name.Substring(0, Math.Min(2, dif.Root.Name.Length)).ToUpper());
+                string driveText = string.Format("({0})", dif.Root.Name.Substring(0, Math.Min(2, dif.Root.Name.Length)).ToUpper());
                 bool  bFound = false;
                 TreeNode tn = tv.Nodes[0];
                 tn.Expand();
                 for (int i = 0; i < tn.Nodes.Count; i++)
                 {
-                    if (tn.Nodes[i].Text.IndexOf(s1) >= 0)
+                    if (tn.Nodes[i].Text.IndexOf(driveText) >= 0)
                     {
                         tn = tn.Nodes[i];
                         bFound = true;
@@ -81,11 +81,11 @@ namespace MeldeBex
                     return;
 
                 // The folders below the drive's root, already matched.
-                string[] p = value.Substring(dif.Root.Name.Length).Split(new char[] { '\\', '/' }, 
+                string[] folders = value.Substring(dif.Root.Name.Length).Split(new char[] { '\\', '/' }, 
                     StringSplitOptions.RemoveEmptyEntries);
 
                 // Each node is expanded first so its children are loaded before the search.
-                for (int i = 0; i < p.Length; i++)
+                for (int i = 0; i < folders.Length; i++)
                 {
                     tn.Expand();
                     bFound = false;
@@ -93,7 +93,7 @@ namespace MeldeBex
                     foreach (TreeNode n in tn.Nodes)
                     {
                         // The match is case-insensitive, as Windows paths are.
-                        if (string.Compare(p[i], n.Text, true) == 0)
+                        if (string.Compare(folders[i], n.Text, true) == 0)
                         {
                             bFound = true;
                             tn = n;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Win32;
 using System.IO;
-using MeldeBex;
 
 namespace MeldeBex
 {

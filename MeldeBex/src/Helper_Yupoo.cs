@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
-using MeldeBex;
 using ClsLib.Utility;
 
 namespace MeldeBex

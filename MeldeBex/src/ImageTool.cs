@@ -421,8 +421,7 @@ namespace MeldeBex
             mRootPath = path;
 
             // Ensure Out root exists.
-            string mDir = mSetting.OutputDir; ;
-            Utils.ForceDirectories(mDir);
+            Utils.ForceDirectories(mSetting.OutputDir);
 
             if (mWorkingList == null) mWorkingList = new List<string>();
             mWorkingList.Clear();
@@ -534,8 +533,7 @@ namespace MeldeBex
             long[] qualityParam = new long[] { mSetting.ImageQuality };
 
             // Encoder parameter for image quality
-            EncoderParameter qualityParam01 = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qualityParam);
-            encoderParams.Param[0] = qualityParam01;
+            encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qualityParam);
 
             // Jpeg image codec
             ImageCodecInfo[] ies = ImageCodecInfo.GetImageEncoders();

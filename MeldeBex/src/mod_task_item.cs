@@ -13,11 +13,11 @@ namespace MeldeBex
         private mod_album_item _album;
         private mod_category_item _category;
         private List<mod_photo_item> _photos;
-        private bool _UserThunder;
-        public bool UserThunder
+        private bool _UseThunder;
+        public bool UseThunder
         {
-            get { return _UserThunder; }
-            set { _UserThunder = value; }
+            get { return _UseThunder; }
+            set { _UseThunder = value; }
         }
 
         public mod_task_item(mod_album_item a, mod_category_item c)
@@ -47,7 +47,7 @@ namespace MeldeBex
                 }
             }
 
-            if (UserThunder)
+            if (UseThunder)
             {
                 Helper_Thunder.AddTask(photos);
                 return;

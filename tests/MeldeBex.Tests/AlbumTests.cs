@@ -100,7 +100,7 @@ namespace MeldeBex.Tests
             try
             {
                 mod_task_item task = new mod_task_item(album, category);
-                task.UserThunder = thunder;
+                task.UseThunder = thunder;
                 task.Run(Worker());
 
                 string dir = imageDir + "鲍勃鞋业\\皮鞋";
